@@ -10,6 +10,21 @@ using Random = UnityEngine.Random;
 
 public static partial class App
 {
+    public static class Difficulty
+    {
+        public const int Easy = 0;
+        public const int Normal = 1;
+        public const int Hard = 2;
+    }
+
+    private const string PlayerDataFilename = "PlayerData.dat";
+
+    private static PlayerData _cloudPlayerData;
+    private static bool _showUnityAds;
+    private static List<List<GameLevel>> _gameLevels;
+    private static readonly Dictionary<AchievementType, List<GameAchievement>> _achievements = new Dictionary<AchievementType, List<GameAchievement>>();
+    private static readonly Dictionary<AchievementType, int> _achievementValues = new Dictionary<AchievementType, int>();
+
     public static bool IsInited { get; private set; }
 
     public static PlayerData CachedPlayerData { get; private set; }

@@ -229,7 +229,7 @@ public class HeroController : BasePersonController
             _animator.SetBool("Special State", IsSpecialState);
             _animator.SetBool("Air State", IsAirState);
             _animator.SetBool("Air Attack State", IsAirAttackState);
-            _animator.SetBool("Shoot State", IsAirAttackState);
+            _animator.SetBool("Shoot State", IsShootState);
         }
 
         if (!IsKeysEnabled)

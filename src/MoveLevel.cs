@@ -2,7 +2,7 @@ public class MoveLevel
 {
 	public MoveLevel(int cost, MoveButton[] buttons, string desc = null)
 	{
-		Cost = 0;
+		Cost = cost;
 		Buttons = buttons;
 		Description = desc;
 	}

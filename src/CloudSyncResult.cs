@@ -1,0 +1,6 @@
+public enum CloudSyncResult
+{
+    NoCloudSave,
+    IgnoreCloudSave,
+    SaveFromCloud
+}

@@ -1,0 +1,8 @@
+public enum DamageResult
+{
+    Normal,
+    Block,
+    Blocked,
+    Nullified,
+    Kickback
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+[RequireComponent(typeof(BoxCollider))]
+public class HitZone : MonoBehaviour
+{
+    public BasePersonController Person { get; private set; }
+
+    private void Awake()
+    {
+        Person = GetComponentInParent<BasePersonController>();
+    }
+}

@@ -1,0 +1,5 @@
+public enum InputMode
+{
+    Touch,
+    Keys
+}

@@ -1,0 +1,10 @@
+public enum MoveButton
+{
+    Forward,
+    Attack,
+    Special,
+    Shoot,
+    HoldAttack,
+    HoldShot,
+    Standup
+}

@@ -1,0 +1,6 @@
+public enum MoveState
+{
+    None,
+    Lying,
+    InAir
+}

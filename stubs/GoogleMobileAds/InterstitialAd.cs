@@ -1,0 +1,57 @@
+// Stand-in for Google Mobile Ads' GoogleMobileAds.Api.InterstitialAd (the real SDK is not available here).
+using System;
+using GoogleMobileAds.Common;
+
+namespace GoogleMobileAds.Api
+{
+    public class InterstitialAd
+    {
+        private readonly string _adUnitId;
+        private bool _isLoaded;
+
+        public InterstitialAd(string adUnitId)
+        {
+            _adUnitId = adUnitId;
+        }
+
+        public event EventHandler<EventArgs> OnAdLoaded;
+        public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
+        public event EventHandler<EventArgs> OnAdClosed;
+
+        public void LoadAd(AdRequest request)
+        {
+            bool isValid = request != null && !string.IsNullOrEmpty(_adUnitId);
+            MobileAdsEventExecutor.ExecuteInUpdate(() =>
+            {
+                if (!isValid)
+                {
+                    if (OnAdFailedToLoad != null)
+                        OnAdFailedToLoad(this, new AdFailedToLoadEventArgs("Invalid request or ad unit id"));
+                    return;
+                }
+
+                _isLoaded = true;
+                if (OnAdLoaded != null)
+                    OnAdLoaded(this, EventArgs.Empty);
+            });
+        }
+
+        public bool IsLoaded()
+        {
+            return _isLoaded;
+        }
+
+        public void Show()
+        {
+            if (!_isLoaded)
+                return;
+
+            _isLoaded = false;
+            MobileAdsEventExecutor.ExecuteInUpdate(() =>
+            {
+                if (OnAdClosed != null)
+                    OnAdClosed(this, EventArgs.Empty);
+            });
+        }
+    }
+}

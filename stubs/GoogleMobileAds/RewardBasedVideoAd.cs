@@ -1,0 +1,67 @@
+// Stand-in for Google Mobile Ads' GoogleMobileAds.Api.RewardBasedVideoAd (the real SDK is not available here).
+using System;
+using GoogleMobileAds.Common;
+
+namespace GoogleMobileAds.Api
+{
+    public class RewardBasedVideoAd
+    {
+        private static RewardBasedVideoAd _instance;
+
+        private bool _isLoaded;
+
+        private RewardBasedVideoAd()
+        {
+        }
+
+        public static RewardBasedVideoAd Instance
+        {
+            get
+            {
+                if (_instance == null)
+                    _instance = new RewardBasedVideoAd();
+                return _instance;
+            }
+        }
+
+        public event EventHandler<EventArgs> OnAdLoaded;
+        public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
+        public event EventHandler<Reward> OnAdRewarded;
+
+        public void LoadAd(AdRequest request, string adUnitId)
+        {
+            bool isValid = request != null && !string.IsNullOrEmpty(adUnitId);
+            MobileAdsEventExecutor.ExecuteInUpdate(() =>
+            {
+                if (!isValid)
+                {
+                    if (OnAdFailedToLoad != null)
+                        OnAdFailedToLoad(this, new AdFailedToLoadEventArgs("Invalid request or ad unit id"));
+                    return;
+                }
+
+                _isLoaded = true;
+                if (OnAdLoaded != null)
+                    OnAdLoaded(this, EventArgs.Empty);
+            });
+        }
+
+        public bool IsLoaded()
+        {
+            return _isLoaded;
+        }
+
+        public void Show()
+        {
+            if (!_isLoaded)
+                return;
+
+            _isLoaded = false;
+            MobileAdsEventExecutor.ExecuteInUpdate(() =>
+            {
+                if (OnAdRewarded != null)
+                    OnAdRewarded(this, new Reward("Reward", 1));
+            });
+        }
+    }
+}

@@ -1,0 +1,40 @@
+// Stand-in for Google Play Games' GooglePlayGames.BasicApi.SavedGame.SavedGameMetadataUpdate (the real plugin is not available here).
+using System;
+
+namespace GooglePlayGames.BasicApi.SavedGame
+{
+    public struct SavedGameMetadataUpdate
+    {
+        private SavedGameMetadataUpdate(TimeSpan? updatedPlayedTime, string updatedDescription)
+        {
+            UpdatedPlayedTime = updatedPlayedTime;
+            UpdatedDescription = updatedDescription;
+        }
+
+        internal TimeSpan? UpdatedPlayedTime { get; private set; }
+        internal string UpdatedDescription { get; private set; }
+
+        public class Builder
+        {
+            private TimeSpan? _playedTime;
+            private string _description;
+
+            public Builder WithUpdatedPlayedTime(TimeSpan newPlayedTime)
+            {
+                _playedTime = newPlayedTime;
+                return this;
+            }
+
+            public Builder WithUpdatedDescription(string description)
+            {
+                _description = description;
+                return this;
+            }
+
+            public SavedGameMetadataUpdate Build()
+            {
+                return new SavedGameMetadataUpdate(_playedTime, _description);
+            }
+        }
+    }
+}

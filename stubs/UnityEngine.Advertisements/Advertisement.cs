@@ -1,0 +1,40 @@
+// Stand-in for Unity Ads' UnityEngine.Advertisements.Advertisement (the real SDK is not available here).
+namespace UnityEngine.Advertisements
+{
+    public static class Advertisement
+    {
+        private static bool _isInitialized;
+
+        public static bool isSupported
+        {
+            get { return true; }
+        }
+
+        public static void Initialize(string gameId)
+        {
+            if (!string.IsNullOrEmpty(gameId))
+                _isInitialized = true;
+        }
+
+        public static bool IsReady()
+        {
+            return IsReady(null);
+        }
+
+        public static bool IsReady(string placementId)
+        {
+            return _isInitialized;
+        }
+
+        public static void Show()
+        {
+            Show(null, null);
+        }
+
+        public static void Show(string placementId, ShowOptions showOptions)
+        {
+            if (showOptions != null && showOptions.resultCallback != null)
+                showOptions.resultCallback(IsReady(placementId) ? ShowResult.Finished : ShowResult.Failed);
+        }
+    }
+}

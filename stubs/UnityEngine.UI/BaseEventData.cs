@@ -1,0 +1,13 @@
+// Stand-in for Unity's UnityEngine.EventSystems.BaseEventData (the real engine is not available here).
+namespace UnityEngine.EventSystems
+{
+    public class BaseEventData
+    {
+        public BaseEventData(EventSystem eventSystem)
+        {
+            selectedObject = eventSystem != null ? eventSystem.currentSelectedGameObject : null;
+        }
+
+        public GameObject selectedObject { get; private set; }
+    }
+}
