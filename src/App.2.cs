@@ -2,6 +2,54 @@ using System.Collections.Generic;
 
 public static partial class App
 {
+	static void CreateLevels()
+	{
+		var pool = new[]
+		{
+			new EnemyDesc(EnemyType.Lower, 0),
+			new EnemyDesc(EnemyType.FlyingThorn, 4),
+			new EnemyDesc(EnemyType.Dog, 9),
+			new EnemyDesc(EnemyType.Shield, 15),
+			new EnemyDesc(EnemyType.Drone, 24),
+			new EnemyDesc(EnemyType.RedShield, 34),
+			new EnemyDesc(EnemyType.Bull, 39),
+			new EnemyDesc(EnemyType.Lava, 45),
+		};
+		var bosses = new[] { EnemyType.Tumulus, EnemyType.Fighter, EnemyType.Saw, EnemyType.Witch, EnemyType.Worm, EnemyType.FinalDemon };
+		var levels = new List<GameLevel>();
+		int types = 0;
+		for (int l = 0; l < 90; l++)
+		{
+			var level = new GameLevel { Background = l / 15, MusicIndex = l % 15 == 14 ? 1 : 0, StyleRankBonus = 10 + l / 5 };
+			int enemies = 20;
+			if (l % 15 == 14)
+			{
+				level.Waves.Add(new Wave { InstantElement = new WaveElement(0, bosses[l / 15], true), UseInstantElementPosition = true, BossHealthIcon = l / 15 });
+			}
+			else
+			{
+				enemies = 0;
+				while (types < pool.Length && pool[types].Difficulty <= l)
+					types++;
+				for (int w = 0; w < 3; w++)
+				{
+					var wave = new Wave { TentaclesCount = l >= 19 ? (l + w) % 3 : 0, HasAntena = l >= 36 && w == l % 3, HasAid = l >= 49 && w == (l + 1) % 3 };
+					for (int i = 0; i < 2 + w + l / 6; i++, enemies++)
+						wave.Elements.Add(new WaveElement(i == 0 ? 0 : 1.5f, pool[types - 1 - i % types].Type, i % 2 == 0));
+					level.Waves.Add(wave);
+				}
+			}
+
+			int p = 20 + 2 * l;
+			level.RankTimes = new[] { 12 * enemies + 60, 8 * enemies + 40, 6 * enemies + 30, 4 * enemies + 20 };
+			level.RankDamages = new[] { 6 + l / 10, 4 + l / 15, 2 + l / 30, 1 };
+			level.RankPoints = new[] { p, 2 * p, 3 * p, 4 * p, 5 * p };
+			levels.Add(level);
+		}
+
+		_gameLevels = new List<List<GameLevel>> { levels, levels, levels };
+	}
+
 	static void CreateDialogs()
 	{
 		//wave 0

@@ -75,13 +75,12 @@ namespace UnityEngine
                 }
                 if (child != null)
                 {
-                    if (child.Done)
+                    if (!child.Done)
                     {
-                        continue;
+                        child._waiting = this;
+                        _waitsForChild = true;
+                        return;
                     }
-                    child._waiting = this;
-                    _waitsForChild = true;
-                    return;
                 }
                 WaitForSeconds wait = current as WaitForSeconds;
                 _frame = Time.frameCount;
