@@ -5,11 +5,6 @@ namespace GoogleMobileAds.Api
 {
     public class AdFailedToLoadEventArgs : EventArgs
     {
-        internal AdFailedToLoadEventArgs(string message)
-        {
-            Message = message;
-        }
-
         public string Message { get; private set; }
     }
 }

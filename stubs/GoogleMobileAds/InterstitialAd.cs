@@ -6,12 +6,10 @@ namespace GoogleMobileAds.Api
 {
     public class InterstitialAd
     {
-        private readonly string _adUnitId;
         private bool _isLoaded;
 
         public InterstitialAd(string adUnitId)
         {
-            _adUnitId = adUnitId;
         }
 
         public event EventHandler<EventArgs> OnAdLoaded;
@@ -20,16 +18,8 @@ namespace GoogleMobileAds.Api
 
         public void LoadAd(AdRequest request)
         {
-            bool isValid = request != null && !string.IsNullOrEmpty(_adUnitId);
             MobileAdsEventExecutor.ExecuteInUpdate(() =>
             {
-                if (!isValid)
-                {
-                    if (OnAdFailedToLoad != null)
-                        OnAdFailedToLoad(this, new AdFailedToLoadEventArgs("Invalid request or ad unit id"));
-                    return;
-                }
-
                 _isLoaded = true;
                 if (OnAdLoaded != null)
                     OnAdLoaded(this, EventArgs.Empty);

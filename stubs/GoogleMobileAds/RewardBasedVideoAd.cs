@@ -30,16 +30,8 @@ namespace GoogleMobileAds.Api
 
         public void LoadAd(AdRequest request, string adUnitId)
         {
-            bool isValid = request != null && !string.IsNullOrEmpty(adUnitId);
             MobileAdsEventExecutor.ExecuteInUpdate(() =>
             {
-                if (!isValid)
-                {
-                    if (OnAdFailedToLoad != null)
-                        OnAdFailedToLoad(this, new AdFailedToLoadEventArgs("Invalid request or ad unit id"));
-                    return;
-                }
-
                 _isLoaded = true;
                 if (OnAdLoaded != null)
                     OnAdLoaded(this, EventArgs.Empty);
