@@ -173,6 +173,11 @@ public static class Prefabs
             c.AddState("Attack", 0.5f, false, "Attack State").AddChild("Attack").SetNext("Stand");
             c.AddTransition("Hidden", "Stand").OnTrigger("Show Trigger");
         }
+        else if (type == EnemyType.Fighter)
+        {
+            c.AddState("Combo 4", 1, false, "Attack State").AddChild("Attack").SetNext("Stand").AddBehaviour(new Jump());
+            c.AddTransition("Attack", "Combo 4").OnTrigger("Combo 4");
+        }
         else if (type == EnemyType.Tumulus)
         {
             c.States.Find(s => s.Name == "Thorn").AddEvent(0.5f, "GroundHit");
@@ -198,7 +203,8 @@ public static class Prefabs
         var enemy = (EnemyController)Person(component, type.ToString(), false, health, c);
         var go = enemy.gameObject;
         go.transform.position = new Vector3(boss ? 5 : 0, 0, 0);
-        go.transform.localScale = Vector3.one * (boss || type == EnemyType.Bull ? 1.5f : 1);
+        float scale = boss || type == EnemyType.Bull ? 1.5f : 1;
+        go.transform.localScale = new Vector3(boss ? -scale : scale, scale, scale);
         if (boss || type == EnemyType.Tentacle)
         {
             var solid = go.AddComponent<BoxCollider2D>();

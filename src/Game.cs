@@ -265,6 +265,7 @@ public class Game : MonoBehaviour
             AddEnemy(enemy);
             if (wave.BossHealthIcon >= 0)
             {
+                yield return null;
                 _bossHealthBar.Show(enemy, wave.BossHealthIcon);
             }
         }
@@ -281,7 +282,7 @@ public class Game : MonoBehaviour
         }
 
         _isSpawned = true;
-        while (_enemies.Count > 0)
+        while (_enemies.Count > 0 || GameOver)
         {
             yield return null;
         }

@@ -19,5 +19,6 @@ public static class Setup
     {
         Host.Reset();
         App.Init();
+        UnityEngine.Random.seed = 0;
     }
 }
