@@ -29,7 +29,7 @@ namespace DG.Tweening
 
         public static Tweener Shake(Func<Vector3> getter, Action<Vector3> setter, float duration, float strength, int vibrato, float randomness, bool fadeOut)
         {
-            return new ShakeTweener(null, getter, setter, duration, strength, vibrato, randomness, fadeOut);
+            return new ShakeTweener(null, getter, setter, duration, strength, vibrato, randomness);
         }
 
         public static Sequence Sequence()

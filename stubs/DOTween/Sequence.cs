@@ -31,7 +31,7 @@ namespace DG.Tweening
             _tweens.Add(t);
             _positions.Add(atPosition);
             _lastPosition = atPosition;
-            Span = Mathf.Max(Span, atPosition + t.Delay + t.Span * Mathf.Max(1, t.Loops));
+            Span = Mathf.Max(Span, atPosition + t.Delay + t.Duration());
             return this;
         }
 

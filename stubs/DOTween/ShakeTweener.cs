@@ -12,11 +12,10 @@ namespace DG.Tweening
         private readonly float _strength;
         private readonly int _vibrato;
         private readonly float _randomness;
-        private readonly bool _fadeOut;
         private Vector3 _origin;
         private Vector3[] _points;
 
-        internal ShakeTweener(Object target, Func<Vector3> getter, Action<Vector3> setter, float duration, float strength, int vibrato, float randomness, bool fadeOut)
+        internal ShakeTweener(Object target, Func<Vector3> getter, Action<Vector3> setter, float duration, float strength, int vibrato, float randomness)
             : base(target, duration, Ease.Linear)
         {
             _getter = getter;
@@ -24,7 +23,6 @@ namespace DG.Tweening
             _strength = strength;
             _vibrato = vibrato;
             _randomness = randomness;
-            _fadeOut = fadeOut;
         }
 
         internal override void Begin()
@@ -34,7 +32,7 @@ namespace DG.Tweening
             float angle = UnityEngine.Random.Range(0f, 360f);
             for (int i = 0; i < _points.Length - 1; i++)
             {
-                float amplitude = _fadeOut ? _strength * (1 - i / (float)(_points.Length - 1)) : _strength;
+                float amplitude = _strength * (1 - i / (float)(_points.Length - 1));
                 _points[i] = new Vector3(Mathf.Cos(angle * Mathf.Deg2Rad), Mathf.Sin(angle * Mathf.Deg2Rad)) * amplitude;
                 angle += 180 + UnityEngine.Random.Range(-_randomness, _randomness);
             }

@@ -58,7 +58,7 @@ namespace DG.Tweening
 
         public static Tweener DOShakePosition(this Transform target, float duration, float strength)
         {
-            return new ShakeTweener(target, () => target.localPosition, v => target.localPosition = v, duration, strength, 10, 90, true);
+            return new ShakeTweener(target, () => target.localPosition, v => target.localPosition = v, duration, strength, 10, 90);
         }
 
         public static void DOKill(this Transform target)

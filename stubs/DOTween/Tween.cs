@@ -26,7 +26,6 @@ namespace DG.Tweening
         internal float Span { get; set; }
         internal Ease Easing { get; set; }
         internal int Loops { get; set; }
-        internal LoopType LoopKind { get; set; }
         internal bool Relative { get; set; }
         internal float Delay { get; set; }
         internal bool Independent { get; set; }
@@ -38,7 +37,7 @@ namespace DG.Tweening
 
         public float Duration()
         {
-            return Loops < 0 ? float.PositiveInfinity : Span * Loops;
+            return Span * Loops;
         }
 
         public bool IsPlaying()
@@ -64,7 +63,7 @@ namespace DG.Tweening
 
         public void Complete()
         {
-            if (Active && !Nested && Loops >= 0)
+            if (Active)
             {
                 Seek(Delay + Span * Loops);
             }
@@ -103,7 +102,7 @@ namespace DG.Tweening
             bool done = Loops >= 0 && time >= Span * Loops - 0.0001f;
             int loop = done ? Loops - 1 : Span > 0 ? (int)(time / Span) : 0;
             float local = done ? Span : time - loop * Span;
-            if (LoopKind == LoopType.Yoyo && loop % 2 == 1)
+            if (loop % 2 == 1)
             {
                 local = Span - local;
             }

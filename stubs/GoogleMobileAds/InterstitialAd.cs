@@ -33,9 +33,6 @@ namespace GoogleMobileAds.Api
 
         public void Show()
         {
-            if (!_isLoaded)
-                return;
-
             _isLoaded = false;
             MobileAdsEventExecutor.ExecuteInUpdate(() =>
             {

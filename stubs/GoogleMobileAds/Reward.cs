@@ -5,13 +5,5 @@ namespace GoogleMobileAds.Api
 {
     public class Reward : EventArgs
     {
-        internal Reward(string type, double amount)
-        {
-            Type = type;
-            Amount = amount;
-        }
-
-        public string Type { get; private set; }
-        public double Amount { get; private set; }
     }
 }

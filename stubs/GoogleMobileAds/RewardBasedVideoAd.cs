@@ -6,23 +6,13 @@ namespace GoogleMobileAds.Api
 {
     public class RewardBasedVideoAd
     {
-        private static RewardBasedVideoAd _instance;
-
         private bool _isLoaded;
 
         private RewardBasedVideoAd()
         {
         }
 
-        public static RewardBasedVideoAd Instance
-        {
-            get
-            {
-                if (_instance == null)
-                    _instance = new RewardBasedVideoAd();
-                return _instance;
-            }
-        }
+        public static RewardBasedVideoAd Instance { get; private set; } = new RewardBasedVideoAd();
 
         public event EventHandler<EventArgs> OnAdLoaded;
         public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
@@ -45,14 +35,11 @@ namespace GoogleMobileAds.Api
 
         public void Show()
         {
-            if (!_isLoaded)
-                return;
-
             _isLoaded = false;
             MobileAdsEventExecutor.ExecuteInUpdate(() =>
             {
                 if (OnAdRewarded != null)
-                    OnAdRewarded(this, new Reward("Reward", 1));
+                    OnAdRewarded(this, new Reward());
             });
         }
     }

@@ -8,28 +8,16 @@ namespace GooglePlayGames
 {
     public class PlayGamesPlatform
     {
-        private static PlayGamesPlatform _instance;
-
         private readonly Dictionary<string, double> _reportedProgress = new Dictionary<string, double>();
         private bool _isAuthenticated;
 
-        private PlayGamesPlatform(PlayGamesClientConfiguration configuration)
+        private PlayGamesPlatform()
         {
-            if (configuration.IsEnablingSavedGames)
-                SavedGame = new LocalSavedGameClient();
         }
 
-        public static PlayGamesPlatform Instance
-        {
-            get
-            {
-                if (_instance == null)
-                    _instance = new PlayGamesPlatform(new PlayGamesClientConfiguration.Builder().Build());
-                return _instance;
-            }
-        }
+        public static PlayGamesPlatform Instance { get; private set; } = new PlayGamesPlatform();
 
-        public ISavedGameClient SavedGame { get; private set; }
+        public ISavedGameClient SavedGame { get; private set; } = new LocalSavedGameClient();
 
         public IReadOnlyDictionary<string, double> ReportedProgress
         {
@@ -38,15 +26,12 @@ namespace GooglePlayGames
 
         public static void InitializeInstance(PlayGamesClientConfiguration configuration)
         {
-            if (_instance == null || !_instance._isAuthenticated)
-                _instance = new PlayGamesPlatform(configuration);
         }
 
         public void Authenticate(Action<bool> callback)
         {
             _isAuthenticated = true;
-            if (callback != null)
-                callback(true);
+            callback(true);
         }
 
         public bool IsAuthenticated()
@@ -61,22 +46,13 @@ namespace GooglePlayGames
 
         public void ReportProgress(string achievementID, double progress, Action<bool> callback)
         {
-            bool success = _isAuthenticated && !string.IsNullOrEmpty(achievementID);
-            if (success)
-            {
-                double reported;
-                if (!_reportedProgress.TryGetValue(achievementID, out reported) || progress > reported)
-                    _reportedProgress[achievementID] = progress;
-            }
-
-            if (callback != null)
-                callback(success);
+            _reportedProgress[achievementID] = progress;
+            callback(true);
         }
 
         public void ShowAchievementsUI(Action<UIStatus> callback)
         {
-            if (callback != null)
-                callback(_isAuthenticated ? UIStatus.Valid : UIStatus.NotAuthorized);
+            callback(UIStatus.Valid);
         }
     }
 }

@@ -12,13 +12,12 @@ namespace UnityEngine.Advertisements
 
         public static void Initialize(string gameId)
         {
-            if (!string.IsNullOrEmpty(gameId))
-                _isInitialized = true;
+            _isInitialized = true;
         }
 
         public static bool IsReady()
         {
-            return IsReady(null);
+            return _isInitialized;
         }
 
         public static bool IsReady(string placementId)
@@ -28,13 +27,11 @@ namespace UnityEngine.Advertisements
 
         public static void Show()
         {
-            Show(null, null);
         }
 
         public static void Show(string placementId, ShowOptions showOptions)
         {
-            if (showOptions != null && showOptions.resultCallback != null)
-                showOptions.resultCallback(IsReady(placementId) ? ShowResult.Finished : ShowResult.Failed);
+            showOptions.resultCallback(ShowResult.Finished);
         }
     }
 }

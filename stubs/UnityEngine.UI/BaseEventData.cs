@@ -5,9 +5,6 @@ namespace UnityEngine.EventSystems
     {
         public BaseEventData(EventSystem eventSystem)
         {
-            selectedObject = eventSystem != null ? eventSystem.currentSelectedGameObject : null;
         }
-
-        public GameObject selectedObject { get; private set; }
     }
 }

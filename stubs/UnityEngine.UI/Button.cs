@@ -10,11 +10,11 @@ namespace UnityEngine.UI
         {
         }
 
-        public ButtonClickedEvent onClick { get; set; } = new ButtonClickedEvent();
+        public ButtonClickedEvent onClick { get; private set; } = new ButtonClickedEvent();
 
-        public virtual void OnSubmit(BaseEventData eventData)
+        public void OnSubmit(BaseEventData eventData)
         {
-            if (IsInteractable())
+            if (interactable && enabled && gameObject.activeInHierarchy)
             {
                 onClick.Invoke();
             }

@@ -9,18 +9,7 @@ namespace UnityEngine.EventSystems
 
         public static EventSystem current
         {
-            get
-            {
-                _systems.RemoveAll(s => s == null);
-                return _systems.Count > 0 ? _systems[0] : null;
-            }
-        }
-
-        public GameObject currentSelectedGameObject { get; private set; }
-
-        public void SetSelectedGameObject(GameObject selected)
-        {
-            currentSelectedGameObject = selected;
+            get { return _systems.Count > 0 ? _systems[0] : null; }
         }
 
         private void OnEnable()

@@ -15,10 +15,9 @@ namespace UnityEngine.UI
 
         public void SetNativeSize()
         {
-            RectTransform rectTransform = transform as RectTransform;
-            if (sprite != null && rectTransform != null)
+            if (sprite != null)
             {
-                rectTransform.sizeDelta = sprite.rect.size;
+                ((RectTransform)transform).sizeDelta = sprite.rect.size;
             }
         }
     }

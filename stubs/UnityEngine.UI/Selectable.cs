@@ -7,29 +7,16 @@ namespace UnityEngine.UI
     {
         public bool interactable { get; set; } = true;
 
-        public virtual void Select()
+        public void Select()
         {
-            if (EventSystem.current != null)
-            {
-                EventSystem.current.SetSelectedGameObject(gameObject);
-            }
         }
 
         public virtual void OnPointerDown(PointerEventData eventData)
         {
-            if (IsInteractable())
-            {
-                Select();
-            }
         }
 
         public virtual void OnPointerUp(PointerEventData eventData)
         {
-        }
-
-        protected bool IsInteractable()
-        {
-            return interactable && enabled && gameObject.activeInHierarchy;
         }
     }
 }

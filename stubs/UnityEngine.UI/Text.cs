@@ -3,6 +3,6 @@ namespace UnityEngine.UI
 {
     public class Text : Graphic
     {
-        public virtual string text { get; set; } = string.Empty;
+        public string text { get; set; } = string.Empty;
     }
 }

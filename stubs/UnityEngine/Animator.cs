@@ -92,7 +92,7 @@ namespace UnityEngine
 
         public void Play(string stateName)
         {
-            var next = _controller != null ? _controller.Find(stateName) : null;
+            var next = _controller.Find(stateName);
             if (next != null)
             {
                 ChangeState(next);
@@ -113,7 +113,7 @@ namespace UnityEngine
                 return;
             }
 
-            var transition = _controller.Transitions.FirstOrDefault(t => t.From == null && (t.To != _state.Name || t.CanTransitionToSelf) && t.Ready(this))
+            var transition = _controller.Transitions.FirstOrDefault(t => t.From == null && t.To != _state.Name && t.Ready(this))
                 ?? _controller.Transitions.FirstOrDefault(t => t.From == _state.Name && t.Ready(this));
             if (transition != null)
             {
@@ -130,10 +130,6 @@ namespace UnityEngine
                 {
                     gameObject.SendMessage(animationEvent.Method);
                 }
-            }
-            if (_state != state)
-            {
-                return;
             }
 
             if (state.RootSpeed != 0)
@@ -154,19 +150,11 @@ namespace UnityEngine
         private static int Passed(AnimatorState state, float normalizedTime, float time)
         {
             float at = normalizedTime * state.Length;
-            if (!state.Loop || state.Length <= 0)
-            {
-                return time > at || time >= state.Length ? 1 : 0;
-            }
             return time > at ? (int)Math.Ceiling((time - at) / state.Length) : 0;
         }
 
         private void ChangeState(AnimatorState next)
         {
-            if (next == null)
-            {
-                return;
-            }
             if (_state != null)
             {
                 var info = GetCurrentAnimatorStateInfo(0);
@@ -213,11 +201,7 @@ namespace UnityEngine
             foreach (var name in path.Split('/'))
             {
                 var parent = child;
-                child = Enumerable.Range(0, parent.childCount).Select(i => parent.GetChild(i)).FirstOrDefault(c => c.name == name);
-                if (child == null)
-                {
-                    return;
-                }
+                child = Enumerable.Range(0, parent.childCount).Select(i => parent.GetChild(i)).First(c => c.name == name);
             }
             child.gameObject.SetActive(active);
         }

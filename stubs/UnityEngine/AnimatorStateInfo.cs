@@ -8,12 +8,12 @@ namespace UnityEngine
 
         internal AnimatorStateInfo(AnimatorState state, float time)
         {
-            _name = state != null ? state.Name : null;
-            _tag = state != null ? state.Tag : null;
-            fullPathHash = state != null ? ("Base Layer." + state.Name).GetHashCode() : 0;
-            length = state != null ? state.Length : 1f;
-            loop = state == null || state.Loop;
-            normalizedTime = length > 0 ? time / length : 1f;
+            _name = state.Name;
+            _tag = state.Tag;
+            fullPathHash = state.Name.GetHashCode();
+            length = state.Length;
+            loop = state.Loop;
+            normalizedTime = time / length;
         }
 
         public int fullPathHash { get; private set; }
@@ -23,12 +23,12 @@ namespace UnityEngine
 
         public bool IsName(string name)
         {
-            return _name != null && (name == _name || name == "Base Layer." + _name);
+            return name == _name;
         }
 
         public bool IsTag(string tag)
         {
-            return _tag != null && tag == _tag;
+            return tag == _tag;
         }
     }
 }

@@ -17,7 +17,6 @@ namespace UnityEngine
 
         public string From { get; private set; }
         public string To { get; private set; }
-        public bool CanTransitionToSelf { get; private set; }
 
         public AnimatorTransition OnTrigger(string name)
         {
@@ -34,12 +33,6 @@ namespace UnityEngine
         public AnimatorTransition OnInt(string name, int value)
         {
             _ints[name] = value;
-            return this;
-        }
-
-        public AnimatorTransition ToSelf()
-        {
-            CanTransitionToSelf = true;
             return this;
         }
 

@@ -9,7 +9,6 @@ namespace UnityEngine
         public AudioClip clip { get; set; }
         public float pitch { get; set; } = 1;
         public float volume { get; set; } = 1;
-        public bool loop { get; set; }
 
         public bool isPlaying
         {
@@ -20,7 +19,7 @@ namespace UnityEngine
         {
             if (clip != null && enabled && gameObject.activeInHierarchy)
             {
-                _playEnd = loop ? float.PositiveInfinity : Time.time + Length(clip);
+                _playEnd = Time.time + Length(clip);
             }
         }
 

@@ -9,8 +9,8 @@ namespace UnityEngine
             this.size = size;
         }
 
-        public Vector3 center { get; set; }
-        public Vector3 size { get; set; }
+        public Vector3 center { get; private set; }
+        public Vector3 size { get; private set; }
         public Vector3 extents { get { return size * 0.5f; } }
         public Vector3 min { get { return center - extents; } }
         public Vector3 max { get { return center + extents; } }
@@ -19,11 +19,6 @@ namespace UnityEngine
         {
             return min.x <= other.max.x && max.x >= other.min.x && min.y <= other.max.y && max.y >= other.min.y
                 && min.z <= other.max.z && max.z >= other.min.z;
-        }
-
-        public override string ToString()
-        {
-            return "Center: " + center + ", Extents: " + extents;
         }
     }
 }

@@ -1,30 +1,18 @@
 // Stand-in for Unity's UnityEngine.Camera (the real engine is not available here).
+using System.Linq;
+
 namespace UnityEngine
 {
     public class Camera : Behaviour
     {
-        public static int HostScreenWidth { get; set; } = 1920;
-        public static int HostScreenHeight { get; set; } = 1080;
-
         public static Camera main
         {
-            get
-            {
-                Camera[] cameras = Object.FindObjectsOfType<Camera>();
-                for (int i = 0; i < cameras.Length; i++)
-                {
-                    if (cameras[i].enabled)
-                    {
-                        return cameras[i];
-                    }
-                }
-                return null;
-            }
+            get { return Object.FindObjectsOfType<Camera>().FirstOrDefault(c => c.enabled); }
         }
 
         public float orthographicSize { get; set; } = 5;
-        public int pixelWidth { get { return HostScreenWidth; } }
-        public int pixelHeight { get { return HostScreenHeight; } }
+        public int pixelWidth { get { return 1920; } }
+        public int pixelHeight { get { return 1080; } }
         public float aspect { get { return pixelWidth / (float)pixelHeight; } }
     }
 }

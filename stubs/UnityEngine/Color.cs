@@ -40,12 +40,10 @@ namespace UnityEngine
         }
 
         public static Color operator +(Color a, Color b) { return new Color(a.r + b.r, a.g + b.g, a.b + b.b, a.a + b.a); }
-        public static bool operator ==(Color a, Color b) { return a.r == b.r && a.g == b.g && a.b == b.b && a.a == b.a; }
-        public static bool operator !=(Color a, Color b) { return !(a == b); }
 
         public override bool Equals(object other)
         {
-            return other is Color && this == (Color)other;
+            return other is Color c && r == c.r && g == c.g && b == c.b && a == c.a;
         }
 
         public override int GetHashCode()

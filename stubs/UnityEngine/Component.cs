@@ -15,11 +15,6 @@ namespace UnityEngine
             return gameObject.GetComponent<T>();
         }
 
-        public T[] GetComponents<T>()
-        {
-            return gameObject.GetComponents<T>();
-        }
-
         public T GetComponentInChildren<T>(bool includeInactive = false)
         {
             return gameObject.GetComponentInChildren<T>(includeInactive);
@@ -37,24 +32,7 @@ namespace UnityEngine
 
         public void SendMessage(string methodName)
         {
-            gameObject.SendMessage(methodName, null);
-        }
-
-        internal override void DestroyNow()
-        {
-            if (IsDestroyed || this is Transform)
-            {
-                return;
-            }
-            MonoBehaviour behaviour = this as MonoBehaviour;
-            if (behaviour != null)
-            {
-                behaviour.Shutdown();
-                behaviour.Finish();
-            }
-            gameObject.Remove(this);
-            IsDestroyed = true;
-            Host.Components.Remove(this);
+            gameObject.SendMessage(methodName);
         }
     }
 }

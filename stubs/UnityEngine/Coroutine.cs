@@ -1,5 +1,4 @@
 // Stand-in for Unity's UnityEngine.Coroutine, stepped by the host's frames (the real engine is not available here).
-using System;
 using System.Collections;
 using System.Collections.Generic;
 
@@ -26,7 +25,7 @@ namespace UnityEngine
 
         internal bool CanResume(bool endOfFrame)
         {
-            if (Done || _waitsForChild || Owner.IsDestroyed || !Owner.gameObject.activeInHierarchy)
+            if (Done || _waitsForChild || !Owner.gameObject.activeInHierarchy)
             {
                 return false;
             }
@@ -44,22 +43,7 @@ namespace UnityEngine
             while (!Done && _routines.Count > 0)
             {
                 IEnumerator routine = _routines.Peek();
-                bool more;
-                try
-                {
-                    more = routine.MoveNext();
-                }
-                catch (Exception e)
-                {
-                    Debug.LogException(e);
-                    Stop();
-                    return;
-                }
-                if (Done)
-                {
-                    return;
-                }
-                if (!more)
+                if (!routine.MoveNext())
                 {
                     _routines.Pop();
                     continue;

@@ -15,11 +15,6 @@ namespace UnityEngine
             Console.WriteLine("Warning: " + message);
         }
 
-        public static void LogError(object message)
-        {
-            Console.Error.WriteLine("Error: " + message);
-        }
-
         public static void LogException(Exception exception)
         {
             Console.Error.WriteLine("Exception: " + exception);

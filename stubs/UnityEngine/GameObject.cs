@@ -7,12 +7,6 @@ namespace UnityEngine
     public sealed class GameObject : Object
     {
         private readonly List<Component> _components = new List<Component>();
-        private bool _activeSelf = true;
-        private bool _dying;
-
-        public GameObject() : this("New Game Object")
-        {
-        }
 
         public GameObject(string name)
         {
@@ -27,14 +21,11 @@ namespace UnityEngine
             get { return this; }
         }
 
-        public bool activeSelf
-        {
-            get { return _activeSelf; }
-        }
+        public bool activeSelf { get; private set; } = true;
 
         public bool activeInHierarchy
         {
-            get { return _activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
+            get { return activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
         }
 
         internal bool IsAsset { get; private set; }
@@ -46,11 +37,11 @@ namespace UnityEngine
 
         public void SetActive(bool value)
         {
-            if (_activeSelf == value)
+            if (activeSelf == value)
             {
                 return;
             }
-            _activeSelf = value;
+            activeSelf = value;
             RefreshTree();
         }
 
@@ -67,12 +58,9 @@ namespace UnityEngine
             }
             foreach (RequireComponent required in type.GetCustomAttributes(typeof(RequireComponent), true))
             {
-                foreach (Type needed in required.Types)
+                if (!required.Type.IsAbstract && !_components.Exists(c => required.Type.IsInstanceOfType(c)))
                 {
-                    if (needed != null && !needed.IsAbstract && GetComponent(needed) == null)
-                    {
-                        AddComponent(needed);
-                    }
+                    AddComponent(required.Type);
                 }
             }
             Component component = AddRaw(type);
@@ -96,25 +84,13 @@ namespace UnityEngine
             return default(T);
         }
 
-        public Component GetComponent(Type type)
-        {
-            return _components.Find(c => type.IsInstanceOfType(c));
-        }
-
-        public T[] GetComponents<T>()
-        {
-            List<T> found = new List<T>();
-            Collect(found, true);
-            return found.ToArray();
-        }
-
-        public T GetComponentInChildren<T>(bool includeInactive = false)
+        public T GetComponentInChildren<T>(bool includeInactive)
         {
             T[] found = GetComponentsInChildren<T>(includeInactive);
             return found.Length > 0 ? found[0] : default(T);
         }
 
-        public T[] GetComponentsInChildren<T>(bool includeInactive = false)
+        public T[] GetComponentsInChildren<T>(bool includeInactive)
         {
             List<T> found = new List<T>();
             foreach (GameObject child in Subtree())
@@ -139,17 +115,12 @@ namespace UnityEngine
 
         public void SendMessage(string methodName)
         {
-            SendMessage(methodName, null);
-        }
-
-        public void SendMessage(string methodName, object value)
-        {
             foreach (Component component in _components.ToArray())
             {
                 MonoBehaviour behaviour = component as MonoBehaviour;
-                if (behaviour != null && !behaviour.IsDestroyed)
+                if (behaviour != null)
                 {
-                    behaviour.Call(methodName, value, 1);
+                    behaviour.Call(methodName);
                 }
             }
         }
@@ -192,21 +163,13 @@ namespace UnityEngine
             {
                 g.IsAsset = true;
             }
-            foreach (MonoBehaviour behaviour in Behaviours())
-            {
-                behaviour.StopAllCoroutines();
-            }
         }
 
         internal GameObject CloneTree(Dictionary<object, object> map)
         {
             GameObject copy = new GameObject(name);
-            copy._activeSelf = _activeSelf;
+            copy.activeSelf = activeSelf;
             map[this] = copy;
-            if (transform.GetType() != typeof(Transform))
-            {
-                copy.AddComponent(transform.GetType());
-            }
             copy.transform.CopyLocal(transform);
             map[transform] = copy.transform;
             foreach (Component component in _components)
@@ -223,18 +186,12 @@ namespace UnityEngine
             return copy;
         }
 
-        internal void Remove(Component component)
-        {
-            _components.Remove(component);
-        }
-
         internal override void DestroyNow()
         {
-            if (_dying || IsDestroyed)
+            if (IsDestroyed)
             {
                 return;
             }
-            _dying = true;
             List<GameObject> all = Subtree();
             List<MonoBehaviour> behaviours = Behaviours();
             foreach (MonoBehaviour behaviour in behaviours)
@@ -288,10 +245,6 @@ namespace UnityEngine
         private Transform ReplaceTransform(Type type)
         {
             Transform old = transform;
-            if (type.IsInstanceOfType(old))
-            {
-                return old;
-            }
             Transform replacement = (Transform)Activator.CreateInstance(type, true);
             replacement.gameObject = this;
             replacement.TakeOver(old);

@@ -16,7 +16,7 @@ namespace UnityEngine
 
         private static readonly Dictionary<string, Object> _assets = new Dictionary<string, Object>();
         private static readonly Dictionary<string, Action> _scenes = new Dictionary<string, Action>();
-        private static readonly Dictionary<(Type, string, int), MethodInfo> _methods = new Dictionary<(Type, string, int), MethodInfo>();
+        private static readonly Dictionary<(Type, string), MethodInfo> _methods = new Dictionary<(Type, string), MethodInfo>();
         private static readonly List<Object> _destroyed = new List<Object>();
         private static int _building;
         private static bool _inFrame;
@@ -49,16 +49,9 @@ namespace UnityEngine
             Send("Update");
             ResumeCoroutines(false);
             StepAnimators();
-            try
+            if (TweenUpdate != null)
             {
-                if (TweenUpdate != null)
-                {
-                    TweenUpdate();
-                }
-            }
-            catch (Exception e)
-            {
-                Debug.LogException(e);
+                TweenUpdate();
             }
             Send("LateUpdate");
             ResumeCoroutines(true);
@@ -81,12 +74,12 @@ namespace UnityEngine
             }
         }
 
-        public static void Run(float seconds, float deltaTime = 1f / 60f)
+        public static void Run(float seconds)
         {
-            int frames = (int)Math.Ceiling(seconds / deltaTime - 1e-4);
+            int frames = (int)Math.Ceiling(seconds / (1f / 60f) - 1e-4);
             for (int i = 0; i < frames; i++)
             {
-                Step(deltaTime);
+                Step();
             }
         }
 
@@ -124,7 +117,6 @@ namespace UnityEngine
             _destroyed.Clear();
             _assets.Clear();
             _scenes.Clear();
-            _pendingScene = null;
             SceneName = null;
             Time.Reset();
             Input.Reset();
@@ -149,18 +141,8 @@ namespace UnityEngine
 
         public static void RegisterAsset(string path, Object asset)
         {
-            MakeAsset(asset);
+            ((Component)asset).gameObject.MarkAsset();
             _assets[path] = asset;
-        }
-
-        public static void MakeAsset(Object asset)
-        {
-            Component component = asset as Component;
-            GameObject gameObject = component != null ? component.gameObject : asset as GameObject;
-            if (gameObject != null)
-            {
-                gameObject.MarkAsset();
-            }
         }
 
         public static void RegisterScene(string name, Action build)
@@ -171,14 +153,8 @@ namespace UnityEngine
         public static void Build(Action build)
         {
             _building++;
-            try
-            {
-                build();
-            }
-            finally
-            {
-                _building--;
-            }
+            build();
+            _building--;
             if (_building == 0)
             {
                 foreach (MonoBehaviour behaviour in Behaviours())
@@ -200,7 +176,7 @@ namespace UnityEngine
                 Type fieldType = info.FieldType;
                 if (value != null && !fieldType.IsInstanceOfType(value))
                 {
-                    value = fieldType.IsEnum ? Enum.ToObject(fieldType, value) : Convert.ChangeType(value, fieldType, CultureInfo.InvariantCulture);
+                    value = Convert.ChangeType(value, fieldType, CultureInfo.InvariantCulture);
                 }
                 info.SetValue(target, value);
                 return target;
@@ -218,8 +194,7 @@ namespace UnityEngine
 
         internal static Object FindAsset(string path)
         {
-            Object asset;
-            return _assets.TryGetValue(path, out asset) ? asset : null;
+            return _assets[path];
         }
 
         internal static void LoadScene(string name)
@@ -234,18 +209,18 @@ namespace UnityEngine
             }
         }
 
-        internal static MethodInfo FindMethod(Type type, string name, int maxParameters)
+        internal static MethodInfo FindMethod(Type type, string name)
         {
             MethodInfo found;
-            if (_methods.TryGetValue((type, name, maxParameters), out found))
+            if (_methods.TryGetValue((type, name), out found))
             {
                 return found;
             }
             for (Type t = type; found == null && t != null && t != typeof(MonoBehaviour); t = t.BaseType)
             {
-                found = t.GetMethods(AllMembers).FirstOrDefault(m => m.Name == name && m.GetParameters().Length <= maxParameters);
+                found = t.GetMethods(AllMembers).FirstOrDefault(m => m.Name == name && m.GetParameters().Length == 0);
             }
-            _methods[(type, name, maxParameters)] = found;
+            _methods[(type, name)] = found;
             return found;
         }
 
@@ -278,28 +253,15 @@ namespace UnityEngine
             foreach (Component component in Components.ToArray())
             {
                 Animator animator = component as Animator;
-                if (animator != null && animator.enabled && !animator.IsDestroyed && animator.gameObject.InScene && animator.gameObject.activeInHierarchy)
+                if (animator != null && animator.enabled && animator.gameObject.InScene && animator.gameObject.activeInHierarchy)
                 {
-                    try
-                    {
-                        animator.HostStep(Time.deltaTime);
-                    }
-                    catch (Exception e)
-                    {
-                        Debug.LogException(e);
-                    }
+                    animator.HostStep(Time.deltaTime);
                 }
             }
         }
 
         private static void LoadNow(string name)
         {
-            Action build;
-            if (!_scenes.TryGetValue(name, out build))
-            {
-                Debug.LogError("Scene '" + name + "' couldn't be loaded because it has not been registered.");
-                return;
-            }
             foreach (Component component in Components.ToArray())
             {
                 if (component is Transform && component.transform.parent == null && component.gameObject.InScene)
@@ -309,7 +271,7 @@ namespace UnityEngine
             }
             _destroyed.Clear();
             SceneName = name;
-            Build(build);
+            Build(_scenes[name]);
         }
     }
 }

@@ -23,7 +23,7 @@ namespace UnityEngine
 
         public static bool GetMouseButtonDown(int button)
         {
-            return button == 0 && _click;
+            return _click;
         }
 
         internal static void SetAxis(string axisName, float value)

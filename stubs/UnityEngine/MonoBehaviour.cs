@@ -1,5 +1,4 @@
 // Stand-in for Unity's UnityEngine.MonoBehaviour: its messages found by name and its coroutines (the real engine is not available here).
-using System;
 using System.Collections;
 using System.Reflection;
 
@@ -13,20 +12,11 @@ namespace UnityEngine
 
         private bool Ready
         {
-            get { return !IsDestroyed && _awoken && enabled && gameObject.InScene && gameObject.activeInHierarchy; }
+            get { return _awoken && enabled && gameObject.InScene && gameObject.activeInHierarchy; }
         }
 
         public Coroutine StartCoroutine(IEnumerator routine)
         {
-            if (routine == null)
-            {
-                return null;
-            }
-            if (IsDestroyed || !gameObject.activeInHierarchy)
-            {
-                Debug.LogError("Coroutine couldn't be started because the game object '" + name + "' is inactive!");
-                return null;
-            }
             Coroutine coroutine = new Coroutine(this, routine);
             Host.Coroutines.Add(coroutine);
             coroutine.Resume();
@@ -54,20 +44,20 @@ namespace UnityEngine
 
         internal void Refresh()
         {
-            if (IsDestroyed || !gameObject.InScene)
+            if (!gameObject.InScene)
             {
                 return;
             }
             if (!_awoken && !Host.Building && gameObject.activeInHierarchy)
             {
                 _awoken = true;
-                Call("Awake", null, 0);
+                Call("Awake");
             }
-            bool on = _awoken && enabled && !IsDestroyed && gameObject.activeInHierarchy;
+            bool on = _awoken && enabled && gameObject.activeInHierarchy;
             if (on != _onEnabled)
             {
                 _onEnabled = on;
-                Call(on ? "OnEnable" : "OnDisable", null, 0);
+                Call(on ? "OnEnable" : "OnDisable");
             }
             if (!gameObject.activeInHierarchy)
             {
@@ -88,7 +78,7 @@ namespace UnityEngine
             if (Ready && !_started)
             {
                 _started = true;
-                IEnumerator routine = Call("Start", null, 0) as IEnumerator;
+                IEnumerator routine = Call("Start") as IEnumerator;
                 if (routine != null)
                 {
                     StartCoroutine(routine);
@@ -100,7 +90,7 @@ namespace UnityEngine
         {
             if (Ready && _started)
             {
-                Call(methodName, null, 0);
+                Call(methodName);
             }
         }
 
@@ -109,7 +99,7 @@ namespace UnityEngine
             if (_onEnabled)
             {
                 _onEnabled = false;
-                Call("OnDisable", null, 0);
+                Call("OnDisable");
             }
             StopAllCoroutines();
         }
@@ -118,27 +108,14 @@ namespace UnityEngine
         {
             if (_awoken)
             {
-                Call("OnDestroy", null, 0);
+                Call("OnDestroy");
             }
         }
 
-        internal object Call(string methodName, object value, int maxParameters)
+        internal object Call(string methodName)
         {
-            MethodInfo method = Host.FindMethod(GetType(), methodName, maxParameters);
-            if (method == null)
-            {
-                return null;
-            }
-            try
-            {
-                object[] arguments = method.GetParameters().Length == 0 ? null : new[] { value };
-                return method.Invoke(this, BindingFlags.DoNotWrapExceptions, null, arguments, null);
-            }
-            catch (Exception e)
-            {
-                Debug.LogException(e);
-                return null;
-            }
+            MethodInfo method = Host.FindMethod(GetType(), methodName);
+            return method != null ? method.Invoke(this, BindingFlags.DoNotWrapExceptions, null, null, null) : null;
         }
     }
 }

@@ -1,6 +1,5 @@
 // Stand-in for Unity's UnityEngine.Object: names, null-on-destroy, Instantiate with serialized fields, Destroy (the real engine is not available here).
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
 using System.Runtime.CompilerServices;
@@ -79,24 +78,15 @@ namespace UnityEngine
 
         public static T Instantiate<T>(T original, Transform parent) where T : Object
         {
-            if (original == null)
-            {
-                throw new ArgumentException("The Object you want to instantiate is null.");
-            }
             Component component = original as Component;
             GameObject source = component != null ? component.gameObject : original as GameObject;
-            if (source == null)
-            {
-                throw new ArgumentException("Only a GameObject or a Component can be instantiated here.");
-            }
-
             Dictionary<object, object> map = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);
             GameObject copy = source.CloneTree(map);
             foreach (KeyValuePair<object, object> pair in map)
             {
                 if (pair.Key is Component && !(pair.Key is Transform))
                 {
-                    CopyFields(pair.Key, pair.Value, pair.Key.GetType(), map, 0);
+                    CopyFields(pair.Key, pair.Value, pair.Key.GetType(), map);
                 }
             }
             copy.name = source.name + "(Clone)";
@@ -141,7 +131,7 @@ namespace UnityEngine
             IsDestroyed = true;
         }
 
-        private static void CopyFields(object from, object to, Type type, Dictionary<object, object> map, int depth)
+        private static void CopyFields(object from, object to, Type type, Dictionary<object, object> map)
         {
             for (Type t = type; t != null && t != typeof(object) && t != typeof(Object); t = t.BaseType)
             {
@@ -158,7 +148,7 @@ namespace UnityEngine
                         continue;
                     }
                     object value;
-                    if (TryCopy(field.GetValue(from), field.FieldType, map, depth, out value))
+                    if (TryCopy(field.GetValue(from), field.FieldType, map, out value))
                     {
                         field.SetValue(to, value);
                     }
@@ -166,7 +156,7 @@ namespace UnityEngine
             }
         }
 
-        private static bool TryCopy(object value, Type type, Dictionary<object, object> map, int depth, out object result)
+        private static bool TryCopy(object value, Type type, Dictionary<object, object> map, out object result)
         {
             result = value;
             if (type.IsValueType || type == typeof(string))
@@ -183,50 +173,27 @@ namespace UnityEngine
                 return true;
             }
 
-            bool isList = type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>);
-            Type element = type.IsArray ? type.GetElementType() : isList ? type.GetGenericArguments()[0] : null;
-            if (element != null)
+            if (type.IsArray)
             {
-                object ignored;
-                if (!TryCopy(null, element, map, depth + 1, out ignored))
-                {
-                    return false;
-                }
-                if (value == null)
-                {
-                    return true;
-                }
-                IList source = (IList)value;
-                IList copy = type.IsArray ? Array.CreateInstance(element, source.Count) : (IList)Activator.CreateInstance(type);
-                for (int i = 0; i < source.Count; i++)
+                Array source = (Array)value;
+                Array copy = Array.CreateInstance(type.GetElementType(), source.Length);
+                for (int i = 0; i < source.Length; i++)
                 {
                     object item;
-                    TryCopy(source[i], element, map, depth + 1, out item);
-                    if (type.IsArray)
-                    {
-                        copy[i] = item;
-                    }
-                    else
-                    {
-                        copy.Add(item);
-                    }
+                    TryCopy(source.GetValue(i), type.GetElementType(), map, out item);
+                    copy.SetValue(item, i);
                 }
                 result = copy;
                 return true;
             }
-
-            if (!type.IsClass || type.IsAbstract || depth >= 10 || !type.IsDefined(typeof(SerializableAttribute), false) ||
-                typeof(IEnumerable).IsAssignableFrom(type) || typeof(Delegate).IsAssignableFrom(type))
+            if (!type.IsDefined(typeof(SerializableAttribute), false))
             {
                 return false;
             }
             if (value != null)
             {
-                Type actual = value.GetType();
-                result = actual.GetConstructor(AllFields & ~BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null) != null
-                    ? Activator.CreateInstance(actual, true)
-                    : RuntimeHelpers.GetUninitializedObject(actual);
-                CopyFields(value, result, actual, map, depth + 1);
+                result = Activator.CreateInstance(value.GetType(), true);
+                CopyFields(value, result, value.GetType(), map);
             }
             return true;
         }

@@ -6,7 +6,6 @@ namespace UnityEngine
         private float _playEnd = float.NegativeInfinity;
 
         public float duration { get; set; } = 5;
-        public int particleCount { get; private set; }
 
         public bool isPlaying
         {
@@ -28,7 +27,6 @@ namespace UnityEngine
 
         public void Emit(int count)
         {
-            particleCount += count;
         }
     }
 }

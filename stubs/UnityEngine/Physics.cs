@@ -14,7 +14,7 @@ namespace UnityEngine
                 if (colliders[i].enabled && Enter(ray, colliders[i].bounds, out distance) && distance <= maxDistance
                     && (!found || distance < hitInfo.distance))
                 {
-                    hitInfo = new RaycastHit(colliders[i], ray.GetPoint(distance), distance);
+                    hitInfo = new RaycastHit(colliders[i].transform, distance);
                     found = true;
                 }
             }

@@ -18,10 +18,10 @@ namespace UnityEngine
             return Values().ContainsKey(key);
         }
 
-        public static int GetInt(string key, int defaultValue = 0)
+        public static int GetInt(string key)
         {
             object value;
-            return Values().TryGetValue(key, out value) && value is int ? (int)value : defaultValue;
+            return Values().TryGetValue(key, out value) ? (int)value : 0;
         }
 
         public static void SetInt(string key, int value)
@@ -29,15 +29,15 @@ namespace UnityEngine
             Values()[key] = value;
         }
 
-        public static string GetString(string key, string defaultValue = "")
+        public static string GetString(string key)
         {
             object value;
-            return Values().TryGetValue(key, out value) && value is string ? (string)value : defaultValue;
+            return Values().TryGetValue(key, out value) ? (string)value : "";
         }
 
         public static void SetString(string key, string value)
         {
-            Values()[key] = value ?? "";
+            Values()[key] = value;
         }
 
         public static void Save()
@@ -73,20 +73,8 @@ namespace UnityEngine
                 foreach (string line in File.ReadAllLines(file))
                 {
                     string[] parts = line.Split('\t');
-                    int number;
-                    if (parts.Length != 3)
-                    {
-                        continue;
-                    }
                     string value = Uri.UnescapeDataString(parts[2]);
-                    if (parts[0] == "i" && int.TryParse(value, out number))
-                    {
-                        _values[Uri.UnescapeDataString(parts[1])] = number;
-                    }
-                    else if (parts[0] == "s")
-                    {
-                        _values[Uri.UnescapeDataString(parts[1])] = value;
-                    }
+                    _values[Uri.UnescapeDataString(parts[1])] = parts[0] == "i" ? int.Parse(value) : value;
                 }
             }
             return _values;

@@ -4,19 +4,10 @@ namespace UnityEngine
     public static class Random
     {
         private static System.Random _random = new System.Random(0);
-        private static int _seed;
 
         public static int seed
         {
-            get
-            {
-                return _seed;
-            }
-            set
-            {
-                _seed = value;
-                _random = new System.Random(value);
-            }
+            set { _random = new System.Random(value); }
         }
 
         public static float value
@@ -31,11 +22,7 @@ namespace UnityEngine
 
         public static int Range(int minInclusive, int maxExclusive)
         {
-            if (minInclusive < maxExclusive)
-            {
-                return _random.Next(minInclusive, maxExclusive);
-            }
-            return minInclusive == maxExclusive ? minInclusive : maxExclusive + 1 + _random.Next(minInclusive - maxExclusive);
+            return _random.Next(minInclusive, maxExclusive);
         }
 
         internal static void Reset()

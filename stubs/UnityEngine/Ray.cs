@@ -6,15 +6,10 @@ namespace UnityEngine
         public Ray(Vector3 origin, Vector3 direction)
         {
             this.origin = origin;
-            this.direction = direction.normalized;
+            this.direction = direction;
         }
 
         public Vector3 origin { get; private set; }
         public Vector3 direction { get; private set; }
-
-        public Vector3 GetPoint(float distance)
-        {
-            return origin + direction * distance;
-        }
     }
 }

@@ -11,25 +11,12 @@ namespace UnityEngine
             this.height = height;
         }
 
-        public float x { get; set; }
-        public float y { get; set; }
-        public float width { get; set; }
-        public float height { get; set; }
+        public float x { get; private set; }
+        public float y { get; private set; }
+        public float width { get; private set; }
+        public float height { get; private set; }
 
-        public Vector2 position
-        {
-            get { return new Vector2(x, y); }
-            set
-            {
-                x = value.x;
-                y = value.y;
-            }
-        }
-
+        public Vector2 position { get { return new Vector2(x, y); } }
         public Vector2 size { get { return new Vector2(width, height); } }
-        public override string ToString()
-        {
-            return string.Format(System.Globalization.CultureInfo.InvariantCulture, "(x:{0:F2}, y:{1:F2}, width:{2:F2}, height:{3:F2})", x, y, width, height);
-        }
     }
 }

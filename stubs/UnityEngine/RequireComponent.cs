@@ -8,14 +8,9 @@ namespace UnityEngine
     {
         public RequireComponent(Type requiredComponent)
         {
-            Types = new[] { requiredComponent };
+            Type = requiredComponent;
         }
 
-        public RequireComponent(Type requiredComponent, Type requiredComponent2)
-        {
-            Types = new[] { requiredComponent, requiredComponent2 };
-        }
-
-        internal Type[] Types { get; private set; }
+        internal Type Type { get; private set; }
     }
 }

@@ -4,7 +4,6 @@ namespace UnityEngine
     public static class Time
     {
         private static double _unscaled;
-        private static float _timeScale = 1;
 
         public static float deltaTime { get; private set; }
 
@@ -17,21 +16,12 @@ namespace UnityEngine
             get { return (float)Scaled; }
         }
 
-        public static float unscaledTime
-        {
-            get { return (float)_unscaled; }
-        }
-
         public static float realtimeSinceStartup
         {
             get { return (float)_unscaled; }
         }
 
-        public static float timeScale
-        {
-            get { return _timeScale; }
-            set { _timeScale = value < 0 ? 0 : value; }
-        }
+        public static float timeScale { get; set; } = 1;
 
         internal static double Scaled { get; private set; }
 
@@ -39,7 +29,7 @@ namespace UnityEngine
         {
             frameCount++;
             unscaledDeltaTime = delta;
-            deltaTime = delta * _timeScale;
+            deltaTime = delta * timeScale;
             _unscaled += delta;
             Scaled += deltaTime;
         }
@@ -51,7 +41,7 @@ namespace UnityEngine
             deltaTime = 0;
             _unscaled = 0;
             Scaled = 0;
-            _timeScale = 1;
+            timeScale = 1;
         }
     }
 }

@@ -36,7 +36,6 @@ namespace UnityEngine
 
         public Quaternion localRotation
         {
-            get { return _localRotation; }
             set { _localRotation = value; }
         }
 
@@ -71,10 +70,6 @@ namespace UnityEngine
 
         public void SetParent(Transform parent, bool worldPositionStays)
         {
-            if ((object)parent == _parent)
-            {
-                return;
-            }
             Vector3 worldPosition = position;
             Quaternion worldRotation = rotation;
             Vector3 worldScale = lossyScale;
@@ -105,26 +100,19 @@ namespace UnityEngine
             return Divide(Quaternion.Inverse(_localRotation) * (local - _localPosition), _localScale);
         }
 
-        public void Translate(Vector3 translation, Space relativeTo = Space.Self)
+        public void Translate(Vector3 translation, Space relativeTo)
         {
-            position += relativeTo == Space.World ? translation : rotation * translation;
+            position += translation;
         }
 
-        public void Translate(float x, float y, float z, Space relativeTo = Space.Self)
+        public void Translate(float x, float y, float z, Space relativeTo)
         {
-            Translate(new Vector3(x, y, z), relativeTo);
+            position += new Vector3(x, y, z);
         }
 
-        public void Rotate(Vector3 eulers, Space relativeTo = Space.Self)
+        public void Rotate(Vector3 eulers)
         {
-            if (relativeTo == Space.World)
-            {
-                rotation = Quaternion.Euler(eulers) * rotation;
-            }
-            else
-            {
-                _localRotation = _localRotation * Quaternion.Euler(eulers);
-            }
+            _localRotation = _localRotation * Quaternion.Euler(eulers);
         }
 
         internal void Attach(Transform parent)
@@ -154,11 +142,6 @@ namespace UnityEngine
             if (_parent != null)
             {
                 _parent._children[_parent._children.IndexOf(old)] = this;
-            }
-            _children.AddRange(old._children);
-            foreach (Transform child in _children)
-            {
-                child._parent = this;
             }
         }
 

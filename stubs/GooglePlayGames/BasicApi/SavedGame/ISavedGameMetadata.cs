@@ -6,7 +6,6 @@ namespace GooglePlayGames.BasicApi.SavedGame
     public interface ISavedGameMetadata
     {
         bool IsOpen { get; }
-        string Description { get; }
         TimeSpan TotalTimePlayed { get; }
     }
 }

@@ -5,17 +5,15 @@ namespace GooglePlayGames.BasicApi.SavedGame
 {
     internal class LocalSavedGameMetadata : ISavedGameMetadata
     {
-        internal LocalSavedGameMetadata(string filename, bool isOpen, string description, TimeSpan totalTimePlayed)
+        internal LocalSavedGameMetadata(string filename, bool isOpen, TimeSpan totalTimePlayed)
         {
             Filename = filename;
             IsOpen = isOpen;
-            Description = description;
             TotalTimePlayed = totalTimePlayed;
         }
 
         public string Filename { get; private set; }
-        public bool IsOpen { get; internal set; }
-        public string Description { get; private set; }
+        public bool IsOpen { get; private set; }
         public TimeSpan TotalTimePlayed { get; private set; }
     }
 }

@@ -5,19 +5,16 @@ namespace GooglePlayGames.BasicApi.SavedGame
 {
     public struct SavedGameMetadataUpdate
     {
-        private SavedGameMetadataUpdate(TimeSpan? updatedPlayedTime, string updatedDescription)
+        private SavedGameMetadataUpdate(TimeSpan updatedPlayedTime)
         {
             UpdatedPlayedTime = updatedPlayedTime;
-            UpdatedDescription = updatedDescription;
         }
 
-        internal TimeSpan? UpdatedPlayedTime { get; private set; }
-        internal string UpdatedDescription { get; private set; }
+        internal TimeSpan UpdatedPlayedTime { get; private set; }
 
         public class Builder
         {
-            private TimeSpan? _playedTime;
-            private string _description;
+            private TimeSpan _playedTime;
 
             public Builder WithUpdatedPlayedTime(TimeSpan newPlayedTime)
             {
@@ -27,13 +24,12 @@ namespace GooglePlayGames.BasicApi.SavedGame
 
             public Builder WithUpdatedDescription(string description)
             {
-                _description = description;
                 return this;
             }
 
             public SavedGameMetadataUpdate Build()
             {
-                return new SavedGameMetadataUpdate(_playedTime, _description);
+                return new SavedGameMetadataUpdate(_playedTime);
             }
         }
     }
