@@ -1,24 +1,12 @@
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using Xunit;
 
 public class AntennaAidTests
 {
-    private static Game Load(int difficulty)
-    {
-        Setup.Engine();
-        Scenes.Register();
-        App.CurrentDifficulty = difficulty;
-        App.CurrentGameLevel = 0;
-        SceneManager.LoadScene("Game");
-        Host.Step();
-        return Game.Instance;
-    }
-
     [Fact]
     public void AntennaDamageScalesWithDifficulty()
     {
-        Load(0);
+        Arena.Load(0, 0);
         Antena antena = Object.Instantiate(Resources.Load<Antena>("Antena"));
         Host.Step();
         foreach (float scale in new[] { 0.5f, 1, 2 })
@@ -34,7 +22,7 @@ public class AntennaAidTests
     [Fact]
     public void AidKitHealsTheHeroOnceWithinReachThenDisappears()
     {
-        HeroController hero = Load(1).Hero;
+        HeroController hero = Arena.Load(0, 1).Hero;
         Aid aid = Object.Instantiate(Resources.Load<Aid>("Aid"));
         aid.transform.position = new Vector3(5, 0, 0);
         hero.Damage(4, Vector2.zero, false, true);

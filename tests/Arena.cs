@@ -4,7 +4,7 @@ using UnityEngine.SceneManagement;
 
 public static class Arena
 {
-    public static Game Level(int level, int difficulty = 1)
+    public static Game Load(int level, int difficulty = 0)
     {
         Setup.Engine();
         Scenes.Register();
@@ -12,8 +12,14 @@ public static class Arena
         App.CurrentGameLevel = level;
         SceneManager.LoadScene("Game");
         Host.Step();
-        Game.Instance.DialogPanel.Hide();
         return Game.Instance;
+    }
+
+    public static Game Level(int level, int difficulty = 1)
+    {
+        Game game = Load(level, difficulty);
+        game.DialogPanel.Hide();
+        return game;
     }
 
     public static HeroController Quiet(int difficulty = 1)

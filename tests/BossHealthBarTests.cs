@@ -1,6 +1,5 @@
 using System.Linq;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
@@ -8,12 +7,7 @@ public class BossHealthBarTests
 {
     private static Image[] Boss(int difficulty)
     {
-        Setup.Engine();
-        Scenes.Register();
-        App.CurrentDifficulty = difficulty;
-        App.CurrentGameLevel = 14;
-        SceneManager.LoadScene("Game");
-        Host.Step();
+        Arena.Load(14, difficulty);
         Assert.Empty(Object.FindObjectsOfType<BossHealthBar>());
         Assert.True(Host.RunUntil(() =>
         {

@@ -1,6 +1,5 @@
 using System.Linq;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
@@ -10,17 +9,6 @@ public class DefeatTests : System.IDisposable
     {
         App.CachedPlayerData.WeaponsCount = 1;
         App.CachedPlayerData.IsEnergyActive = false;
-    }
-
-    private static Game Load(int level)
-    {
-        Setup.Engine();
-        Scenes.Register();
-        App.CurrentDifficulty = 0;
-        App.CurrentGameLevel = level;
-        SceneManager.LoadScene("Game");
-        Host.Step();
-        return Game.Instance;
     }
 
     private static void Revive(Game game)
@@ -36,7 +24,7 @@ public class DefeatTests : System.IDisposable
     [Fact]
     public void DeadHeroShowsTheDefeatedWindowAndTheRewardedVideoRevivesHim()
     {
-        Game game = Load(2);
+        Game game = Arena.Load(2);
         HeroController hero = game.Hero;
         hero.Damage(100, Vector2.zero, false, true);
         Assert.True(Host.RunUntil(() => game.GameOver, 2));
@@ -53,7 +41,7 @@ public class DefeatTests : System.IDisposable
     [Fact]
     public void DestroyedAntennaEndsTheGameAndReviveRepairsIt()
     {
-        Game game = Load(36);
+        Game game = Arena.Load(36);
         Assert.True(Host.RunUntil(() =>
         {
             Host.Click();
@@ -70,7 +58,7 @@ public class DefeatTests : System.IDisposable
     [Fact]
     public void ADefeatedHeroDoesNotCompleteTheLevelWhenTheLastEnemyFallsAfterHim()
     {
-        Game game = Load(14);
+        Game game = Arena.Load(14);
         int xp = App.LoadPlayerData().XpPoints;
         Assert.True(Host.RunUntil(() =>
         {

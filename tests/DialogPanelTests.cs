@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using SimpleLocalization.Models;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
@@ -11,11 +10,7 @@ public class DialogPanelTests
     [Fact]
     public void CinematicDialogsHoldTheKeysUntilAClickHintsPassAndSkipEndsTheList()
     {
-        Setup.Engine();
-        Scenes.Register();
-        App.CurrentDifficulty = 0;
-        App.CurrentGameLevel = 0;
-        SceneManager.LoadScene("Game");
+        Arena.Load(0);
         Host.Run(1);
         Game game = Game.Instance;
         DialogPanel panel = game.DialogPanel;

@@ -1,7 +1,6 @@
 using System.Linq;
 using SimpleLocalization.Models;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
@@ -15,12 +14,7 @@ public class LevelEndWindowTests : System.IDisposable
 
     private static T Show<T>(int level) where T : BaseLevelEndWindow
     {
-        Setup.Engine();
-        Scenes.Register();
-        App.CurrentDifficulty = 0;
-        App.CurrentGameLevel = level;
-        SceneManager.LoadScene("Game");
-        Host.Step();
+        Arena.Load(level);
         T window = Game.Instance.DialogPanel.transform.parent.GetComponentsInChildren<T>(true)[0];
         window.Show();
         return window;

@@ -1,23 +1,11 @@
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
 public class LevelTests
 {
-    private static Game Load(int level, int difficulty)
-    {
-        Setup.Engine();
-        Scenes.Register();
-        App.CurrentDifficulty = difficulty;
-        App.CurrentGameLevel = level;
-        SceneManager.LoadScene("Game");
-        Host.Step();
-        return Game.Instance;
-    }
-
     private static GameObject Child(Component parent, string name)
     {
         return parent.GetComponentsInChildren<Transform>(true).First(t => t.name == name).gameObject;
@@ -37,7 +25,7 @@ public class LevelTests
     [Fact]
     public void LevelZeroIsPlayedThroughDialogsAndWavesToTheCompletedWindow()
     {
-        Game game = Load(0, 0);
+        Game game = Arena.Load(0, 0);
         GameLevel level = App.GetCurrentGameLevel();
         int xp = App.CachedPlayerData.XpPoints;
         var dialogs = new HashSet<Dialog>();
@@ -74,7 +62,7 @@ public class LevelTests
 
     private static string[] Boss(bool revive)
     {
-        Game game = Load(14, 2);
+        Game game = Arena.Load(14, 2);
         if (revive)
         {
             game.Revive();

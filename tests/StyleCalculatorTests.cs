@@ -1,7 +1,6 @@
 using System.Linq;
 using SimpleLocalization.Models;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
@@ -10,12 +9,7 @@ public class StyleCalculatorTests
     [Fact]
     public void StyleShowsRankLettersAndCombosAndAHeroHitClearsTheCombo()
     {
-        Setup.Engine();
-        Scenes.Register();
-        App.CurrentDifficulty = 0;
-        App.CurrentGameLevel = 0;
-        SceneManager.LoadScene("Game");
-        Host.Step();
+        Arena.Load(0);
         StyleCalculator style = Game.Instance.StyleCalculator;
         Text[] texts = style.GetComponentsInChildren<Text>();
         style.AddPoints(1);

@@ -1,25 +1,13 @@
 using UnityEngine;
-using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
 public class TimeScaleTests
 {
-    private static Game Load(int level)
-    {
-        Setup.Engine();
-        Scenes.Register();
-        App.CurrentDifficulty = 0;
-        App.CurrentGameLevel = level;
-        SceneManager.LoadScene("Game");
-        Host.Step();
-        return Game.Instance;
-    }
-
     [Fact]
     public void WeaponKillOfTheLastEnemyOfASpawnedWaveSlowsTimeForAMoment()
     {
-        Game game = Load(2);
+        Game game = Arena.Load(2);
         Host.Step();
         game.GetEnemies()[0].Damage(100, Vector2.zero, false, true, 0);
         Host.Step();
@@ -37,7 +25,7 @@ public class TimeScaleTests
     [Fact]
     public void EnergyFocusSlowsTheWorldUntilTheEnergyIsSpentAndPauseStopsTime()
     {
-        Game game = Load(22);
+        Game game = Arena.Load(22);
         HeroController hero = game.Hero;
         Animator animator = hero.GetComponent<Animator>();
         Assert.True(App.CachedPlayerData.IsEnergyActive);
