@@ -42,7 +42,7 @@ public class FlyingHitElement : HitElement
 		gameObject.SetActive(true);
 		transform.parent = null;
 		_launchPosition = transform.position;
-		_launchSpeed = new Vector2(OwnerPerson.IsRight ? _speed.x : -_speed.x, _speed.y);
+		_launchSpeed = transform.rotation * new Vector2(OwnerPerson.IsRight ? _speed.x : -_speed.x, _speed.y);
 
 		for (int i = 0; i < _launcHitElements.Length; i++)
 		{

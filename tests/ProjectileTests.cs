@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -31,6 +32,25 @@ public class ProjectileTests
         emitter.Emit();
         Assert.True(projectile.gameObject.activeSelf);
         Assert.Single(emitter.GetComponentsInChildren<FlyingHitElement>(true));
+    }
+
+    [Fact]
+    public void ATurnedEmitterShootsAlongItsAngle()
+    {
+        Arena.Quiet();
+        EnemyController enemy = Arena.Enemy(EnemyType.Worm, 5);
+        ProjectileEmitter straight = null;
+        ProjectileEmitter turned = null;
+        Host.Build(() => straight = Prefabs.Emitter(enemy.gameObject, 1, new Vector2(10, 0)));
+        Host.Build(() => turned = Prefabs.Emitter(enemy.gameObject, 1, new Vector2(10, 0)));
+        turned.transform.eulerAngles = new Vector3(0, 0, -22);
+        straight.Emit();
+        turned.Emit();
+        float y = straight.Origin.position.y;
+        Host.Run(0.3f);
+        float[] heights = Object.FindObjectsOfType<FlyingHitElement>().Select(p => p.transform.position.y).OrderBy(h => h).ToArray();
+        Assert.Equal(y, heights[0], 3);
+        Assert.True(heights[1] > y + 1);
     }
 
     [Fact]
