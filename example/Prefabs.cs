@@ -272,7 +272,10 @@ public static class Prefabs
 
     public static Antena Antena()
     {
-        var antena = (Antena)Person(typeof(Antena), "Antena", true, 20, Controller(0, true));
+        var c = Controller(0, true);
+        c.States.RemoveAll(s => s.Tag == "Sleep");
+        c.Transitions.RemoveAll(t => t.From == "Lying" || t.To == "Lying");
+        var antena = (Antena)Person(typeof(Antena), "Antena", true, 20, c);
         return Parts.Set(antena, "_beepAudio", Parts.Part<AudioSource>(antena.gameObject, "Beep"));
     }
 

@@ -18,6 +18,7 @@ public class Report
     private Dialog _dialog;
     private float _leftWall = float.NaN;
     private float _health = float.NaN;
+    private float _antenaHealth = float.NaN;
     private bool _go;
     private bool _bossBar;
     private float _windowTime = -1;
@@ -116,6 +117,12 @@ public class Report
         {
             _health = hero.Health;
             Print("hero health " + _health.ToString("0.##"));
+        }
+
+        if (game.Antena != null && game.Antena.Health != _antenaHealth)
+        {
+            _antenaHealth = game.Antena.Health;
+            Print("antenna health " + _antenaHealth.ToString("0.##"));
         }
 
         var bar = Object.FindObjectsOfType<BossHealthBar>().FirstOrDefault();

@@ -45,7 +45,7 @@ public class EnemyTests
     }
 
     [Fact]
-    public void EnemyNearerToTheAntenaAttacksItAndAllStopWhenItFalls()
+    public void EnemyNearerToTheAntenaAttacksItUntilItFallsAndAllStop()
     {
         Setup.Engine();
         PlayerData data = App.CachedPlayerData;
@@ -60,7 +60,12 @@ public class EnemyTests
         Assert.Equal(game.Hero.MaxHealth, game.Hero.Health);
         Host.Run(2);
         Assert.Contains(game.GetEnemies(), Walks);
-        antena.Damage(100, Vector2.zero, false, true);
+        Assert.True(Host.RunUntil(() =>
+        {
+            game.Hero.Heal(game.Hero.MaxHealth);
+            Assert.False(antena.IsSleep);
+            return antena.Health <= 0;
+        }, 60));
         Host.Run(0.5f);
         Assert.True(game.GameOver);
         Assert.DoesNotContain(game.GetEnemies(), Walks);
