@@ -237,6 +237,9 @@ public static class Prefabs
             case EnemyType.Tentacle:
                 Parts.Set(enemy, "_instantDeath", true);
                 break;
+            case EnemyType.Fighter:
+                Parts.Set(enemy, "_zone", 12);
+                break;
             case EnemyType.Saw:
                 Parts.Set(enemy, "_spinElement", HitBox(go, "Spin", 1, new Vector2(5, 3), -1, 3));
                 break;

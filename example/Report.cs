@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using SimpleLocalization.Models;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -22,6 +21,12 @@ public class Report
     private bool _go;
     private bool _bossBar;
     private float _windowTime = -1;
+    private bool _windowPrinted;
+    private bool _paused;
+    private int _weapon;
+    private float _timeScale = 1;
+    private string _cartoon;
+    private Game _game;
 
     public Report(Script script)
     {
@@ -41,8 +46,15 @@ public class Report
 
         Watch();
         Print("menu: cloud save " + App.SyncPlayerDataWithCloud());
-        Print("menu: the player chooses level " + (level + 1) + ", " + Sl.GetValue(new[] { "EASY", "NORMAL", "HARD" }[difficulty]));
-        App.CurrentDifficulty = difficulty;
+        var values = Object.FindObjectsOfType<ButtonValues>().Single(b => b.name == "Difficulty");
+        values.ValueChanged += index => App.CurrentDifficulty = index;
+        for (int i = 0; i < difficulty * 2; i++)
+        {
+            Script.Press(values.GetComponent<Button>(), i % 2 == 0);
+            Host.Step(Frame);
+        }
+
+        Print("menu: the player chooses level " + (level + 1) + ", " + values.GetComponentInChildren<Text>().text);
         App.CurrentGameLevel = level;
         SceneLoader.LoadScene("Game");
         for (_time = 0; !Done && _time < limit; Watch())
@@ -58,15 +70,48 @@ public class Report
         }
     }
 
+    public void Samples(float seconds)
+    {
+        SceneManager.LoadScene("DOTween Samples");
+        var parts = new[] { "Cube A", "Cube B", "Target" }.Select(name => Object.FindObjectsOfType<Transform>().Single(t => t.name == name)).ToArray();
+        for (_time = 0; _time < seconds + Frame / 2; _time += Frame)
+        {
+            if (Mathf.RoundToInt(_time / Frame) % 30 == 0)
+            {
+                Print(string.Join(", ", parts.Select(t => t.name + " " + t.position)) + ", rotation " + parts[2].eulerAngles + ", scale " + parts[2].localScale);
+            }
+
+            Host.Step(Frame);
+        }
+    }
+
     private void Watch()
     {
-        if (Host.SceneName != _scene)
+        var game = Game.Instance;
+        if (Host.SceneName != _scene || game != _game)
         {
+            Done = Done || Host.SceneName == "Menu" && _time >= 0;
             _scene = Host.SceneName;
+            _game = game;
+            _enemies.Clear();
+            _leftWall = _health = _antenaHealth = float.NaN;
+            _go = _bossBar = _paused = false;
             Print("scene " + _scene);
         }
 
-        var game = Game.Instance;
+        if (Time.timeScale != _timeScale)
+        {
+            _timeScale = Time.timeScale;
+            Print("time scale " + _timeScale.ToString("0.##"));
+        }
+
+        var cartoon = Object.FindObjectsOfType<Text>().FirstOrDefault(t => t.transform.parent != null && t.transform.parent.name == "Dialog");
+        if (cartoon != null && cartoon.text != _cartoon && cartoon.text != "")
+        {
+            _cartoon = cartoon.text;
+            Print("cartoon: " + _cartoon);
+        }
+
         if (game == null)
         {
             return;
@@ -82,7 +127,7 @@ public class Report
         foreach (var enemy in _enemies.Except(enemies).ToList())
         {
             _enemies.Remove(enemy);
-            Print("killed " + Name(enemy));
+            Print("killed " + Name(enemy) + " (health " + enemy.MaxHealth.ToString("0.##") + ")");
         }
 
         if (hero.LeftWall != _leftWall)
@@ -132,16 +177,38 @@ public class Report
             Print(_bossBar ? "boss health bar shown (" + bar.GetComponentInChildren<Image>().fillAmount * 100 + " %)" : "boss health bar hidden");
         }
 
+        bool paused = Object.FindObjectsOfType<Text>().Any(t => t.name == "Pause");
+        if (paused != _paused)
+        {
+            _paused = paused;
+            Print(paused ? "paused" : "resumed");
+        }
+
+        if (hero.WeaponIndex != _weapon)
+        {
+            _weapon = hero.WeaponIndex;
+            Print("hero weapon " + new[] { "sword", "hammer", "scythe" }[_weapon]);
+        }
+
         var window = Object.FindObjectsOfType<BaseLevelEndWindow>().FirstOrDefault();
-        if (window != null && _windowTime < 0)
+        if (window == null)
+        {
+            _windowTime = -1;
+        }
+        else if (_windowTime < 0)
         {
             _windowTime = _time;
+            _windowPrinted = false;
+            Print(Name(window) + " shows");
+            _script.Mark("window", _time);
         }
-        else if (window != null && _time - _windowTime > 4)
+        else if (_time - _windowTime > 4 && !_windowPrinted)
         {
             PrintWindow(window);
-            Done = true;
+            _windowPrinted = true;
         }
+
+        Done = Done || _windowPrinted && window != null && !_script.Pending("window", _time);
     }
 
     private void PrintWindow(BaseLevelEndWindow window)
@@ -151,6 +218,8 @@ public class Report
         {
             Print("    " + string.Join(" ", line.Select(t => t.text)));
         }
+
+        Print("    buttons: " + string.Join(", ", window.GetComponentsInChildren<Button>().Select(Name)));
 
         if (window is CompletedWindow)
         {

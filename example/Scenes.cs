@@ -14,6 +14,7 @@ public static class Scenes
         Host.RegisterScene("Menu", Menu);
         Host.RegisterScene("Game", Game);
         Host.RegisterScene("Final Cartoons", FinalCartoons);
+        Host.RegisterScene("DOTween Samples", Samples);
     }
 
     public static void First()
@@ -25,7 +26,9 @@ public static class Scenes
 
     public static void Menu()
     {
-        Canvas();
+        var difficulty = Parts.Widget<ButtonValues>(Canvas(), "Difficulty");
+        Parts.Set(difficulty, "_text", Parts.Label(difficulty.gameObject, "Text"), "_values", new[] { "EASY", "NORMAL", "HARD" },
+            "_valueColors", new[] { new Color(0, 1, 0), new Color(1, 1, 0), new Color(1, 0, 0) });
     }
 
     public static void Game()
@@ -53,6 +56,14 @@ public static class Scenes
         var dialog = Parts.Ui(canvas, "Dialog");
         Parts.Set(player, "_dialog", dialog, "_dialogText", Parts.Label(dialog, "Text"), "_music", Parts.Part<AudioSource>(null, "Music"),
             "_dialogKey", "final dialog", "_nextScene", "Menu");
+    }
+
+    public static void Samples()
+    {
+        var basics = Parts.Part<Basics>(null, "Basics");
+        basics.cubeA = Parts.Picture(null, "Cube A", 2, 0).transform;
+        basics.cubeB = Parts.Picture(null, "Cube B", 2, -2).transform;
+        Parts.Part<Sequences>(null, "Sequences").target = Parts.Picture(null, "Target", -3, -2).transform;
     }
 
     public static GameObject Canvas()

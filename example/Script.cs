@@ -4,11 +4,15 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+using Object = UnityEngine.Object;
 
 public class Script
 {
     private readonly List<(string Anchor, float From, float To, float Every, string Name, float Value)> _items = new List<(string, float, float, float, string, float)>();
     private readonly Dictionary<string, List<float>> _marks = new Dictionary<string, List<float>>();
+    private readonly Dictionary<string, Selectable> _pressed = new Dictionary<string, Selectable>();
     private float _last = -1;
 
     public Script(string text)
@@ -75,7 +79,11 @@ public class Script
             }
 
             KeyCode key;
-            if (group.Key.Equals("click", StringComparison.OrdinalIgnoreCase))
+            if (group.Key.StartsWith("#"))
+            {
+                Press(group.Key.Substring(1), value != 0);
+            }
+            else if (group.Key.Equals("click", StringComparison.OrdinalIgnoreCase))
             {
                 if (value != 0)
                 {
@@ -93,6 +101,51 @@ public class Script
         }
 
         _last = time;
+    }
+
+    public bool Pending(string anchor, float time)
+    {
+        return _items.Any(i => i.Anchor == anchor && Starts(anchor).Any(start => start + i.To > time - 4));
+    }
+
+    public static void Press(Selectable button, bool down)
+    {
+        var pointer = new PointerEventData(EventSystem.current);
+        if (down)
+        {
+            Host.Click();
+            if (button != null)
+            {
+                button.OnPointerDown(pointer);
+            }
+        }
+        else if (button != null)
+        {
+            button.OnPointerUp(pointer);
+            if (button is Button)
+            {
+                ((Button)button).OnPointerClick(pointer);
+            }
+        }
+    }
+
+    private void Press(string name, bool down)
+    {
+        if (down == _pressed.ContainsKey(name))
+        {
+            return;
+        }
+
+        Selectable button = down ? Object.FindObjectsOfType<Selectable>().FirstOrDefault(b => b.name == name) : _pressed[name];
+        Press(button, down);
+        if (down)
+        {
+            _pressed[name] = button;
+        }
+        else
+        {
+            _pressed.Remove(name);
+        }
     }
 
     private IEnumerable<float> Starts(string anchor)

@@ -21,9 +21,10 @@ public class BossTests
     {
         HeroController hero = Arena.Quiet();
         EnemyController fighter = Arena.Enemy(EnemyType.Fighter, 5);
-        hero.transform.position = new Vector3(14, 0, 0);
-        Host.Run(3);
-        Assert.InRange(At(fighter).x, 7.5f, 8.1f);
+        hero.RightWall = 30;
+        hero.transform.position = new Vector3(20, 0, 0);
+        Host.Run(4);
+        Assert.InRange(At(fighter).x, 11.5f, 12.1f);
         Assert.True(fighter.GetComponent<Animator>().GetBool("Forward"));
         fighter.GetComponent<Animator>().runtimeAnimatorController.AddState("Throw", 1, false, "Animated").SetNext("Stand");
         fighter.GetComponent<Animator>().Play("Throw");

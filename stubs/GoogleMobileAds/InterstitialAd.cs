@@ -34,6 +34,7 @@ namespace GoogleMobileAds.Api
         public void Show()
         {
             _isLoaded = false;
+            Console.WriteLine("ad: Google Mobile Ads interstitial");
             MobileAdsEventExecutor.ExecuteInUpdate(() =>
             {
                 if (OnAdClosed != null)

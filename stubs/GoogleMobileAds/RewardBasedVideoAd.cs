@@ -36,6 +36,7 @@ namespace GoogleMobileAds.Api
         public void Show()
         {
             _isLoaded = false;
+            Console.WriteLine("ad: Google Mobile Ads rewarded video");
             MobileAdsEventExecutor.ExecuteInUpdate(() =>
             {
                 if (OnAdRewarded != null)

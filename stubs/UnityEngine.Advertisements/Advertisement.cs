@@ -27,10 +27,12 @@ namespace UnityEngine.Advertisements
 
         public static void Show()
         {
+            Debug.Log("ad: Unity Ads interstitial");
         }
 
         public static void Show(string placementId, ShowOptions showOptions)
         {
+            Debug.Log("ad: Unity Ads " + placementId);
             showOptions.resultCallback(ShowResult.Finished);
         }
     }

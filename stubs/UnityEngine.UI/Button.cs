@@ -12,6 +12,11 @@ namespace UnityEngine.UI
 
         public ButtonClickedEvent onClick { get; private set; } = new ButtonClickedEvent();
 
+        public void OnPointerClick(PointerEventData eventData)
+        {
+            OnSubmit(eventData);
+        }
+
         public void OnSubmit(BaseEventData eventData)
         {
             if (interactable && enabled && gameObject.activeInHierarchy)

@@ -11,5 +11,6 @@ public static class Vibration
     public static void Vibrate(long milliseconds)
     {
         LastMilliseconds = milliseconds;
+        System.Console.WriteLine("vibration " + milliseconds + " ms");
     }
 }
