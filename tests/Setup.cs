@@ -13,6 +13,13 @@ public static class Setup
     {
         Environment.SetEnvironmentVariable("PERSISTENT_DATA_PATH", Path.Combine(DataPath, "device"));
         Environment.SetEnvironmentVariable("PLAY_GAMES_CLOUD_PATH", Path.Combine(DataPath, "cloud"));
+        AppDomain.CurrentDomain.ProcessExit += (sender, e) =>
+        {
+            if (Directory.Exists(DataPath))
+            {
+                Directory.Delete(DataPath, true);
+            }
+        };
     }
 
     public static void Engine()
