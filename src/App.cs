@@ -219,7 +219,7 @@ public static partial class App
     {
 #if UNITY_ANDROID
         if (Vibration.HasVibrator() && PlayerPrefs.GetInt("Vibration") > 0)
-            Vibration.Vibrate(PlayerPrefs.GetInt("Vibration") * 10);
+            Vibration.Vibrate(milliseconds * PlayerPrefs.GetInt("Vibration"));
 #endif
     }
 

@@ -76,7 +76,12 @@ public abstract class BaseLevelEndWindow : MonoBehaviour
 		});
 		if(_audio != null)
 		{
-			_audio.DOFade(0, 0.35f).OnComplete(() => _audio.Stop());
+			float volume = _audio.volume;
+			_audio.DOFade(0, 0.35f).OnComplete(() =>
+			{
+				_audio.Stop();
+				_audio.volume = volume;
+			});
 		}
 
 		DOTween.defaultTimeScaleIndependent = false;

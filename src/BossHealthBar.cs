@@ -17,6 +17,7 @@ public class BossHealthBar : MonoBehaviour
 	{
 		_enemy = enemy;
 		_health = _enemy.Health;
+		_healthBar.fillAmount = _enemy.Health / _enemy.MaxHealth;
 		icon = Mathf.Clamp(icon, 0, _icons.Length - 1);
 		_iconImage.sprite = _icons[icon];
 		gameObject.SetActive(true);

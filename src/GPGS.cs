@@ -63,6 +63,7 @@ public static class GPGS
         }
 
         PlayGamesPlatform.Instance.SignOut();
+        Game = null;
     }
 
     public static void LoadGame(Action<SavedGameRequestStatus> callback = null)
@@ -105,6 +106,8 @@ public static class GPGS
             {
                 if (status == SavedGameRequestStatus.Success)
                     CommitUpdate(bytes, playedTime, callback);
+                else if (callback != null)
+                    callback(status);
             });
         }
     }
@@ -133,6 +136,8 @@ public static class GPGS
             {
                 if (status == SavedGameRequestStatus.Success)
                     ReadBinaryData(callback);
+                else if (callback != null)
+                    callback(status, null);
             });
         }
     }

@@ -204,23 +204,23 @@ public class HeroController : BasePersonController
 
         if (!_demoMode)
         {
-            LeftKey = Input.GetAxis("Horizontal") < 0.0f || _gamepad.Left;
-            RightKey = Input.GetAxis("Horizontal") > 0.0f || _gamepad.Right;
-            AttackKey = Input.GetAxis("Attack") > 0.0f || _gamepad.Attack;
-            SpecialKey = Input.GetAxis("Special") > 0.0f || _gamepad.SpecialAttack;
-            JumpKey = Input.GetAxis("Jump") > 0.0f || _gamepad.Jump;
-            ShootKey = Input.GetAxis("Fire") > 0.0f || _gamepad.Shoot;
-            NextWeaponKey = (Input.GetAxis("Vertical") > 0.0f || _gamepad.Up) && _lastVertical == 0.0f;
-            PrevWeaponKey = (Input.GetAxis("Vertical") < 0.0f || _gamepad.Down) && _lastVertical == 0.0f;
-            EnergyKey = Input.GetAxis("Energy") > 0.0f || _gamepad.Energy;
-            PauseKey = Input.GetAxis("Pause") > 0.0f || _gamepad.Pause || Input.GetKey(KeyCode.Escape);
+            LeftKey = Input.GetAxis("Horizontal") < 0.0f || (_gamepad != null && _gamepad.Left);
+            RightKey = Input.GetAxis("Horizontal") > 0.0f || (_gamepad != null && _gamepad.Right);
+            AttackKey = Input.GetAxis("Attack") > 0.0f || (_gamepad != null && _gamepad.Attack);
+            SpecialKey = Input.GetAxis("Special") > 0.0f || (_gamepad != null && _gamepad.SpecialAttack);
+            JumpKey = Input.GetAxis("Jump") > 0.0f || (_gamepad != null && _gamepad.Jump);
+            ShootKey = Input.GetAxis("Fire") > 0.0f || (_gamepad != null && _gamepad.Shoot);
+            NextWeaponKey = (Input.GetAxis("Vertical") > 0.0f || (_gamepad != null && _gamepad.Up)) && _lastVertical == 0.0f;
+            PrevWeaponKey = (Input.GetAxis("Vertical") < 0.0f || (_gamepad != null && _gamepad.Down)) && _lastVertical == 0.0f;
+            EnergyKey = Input.GetAxis("Energy") > 0.0f || (_gamepad != null && _gamepad.Energy);
+            PauseKey = Input.GetAxis("Pause") > 0.0f || (_gamepad != null && _gamepad.Pause) || Input.GetKey(KeyCode.Escape);
 
             _lastVertical = Input.GetAxis("Vertical");
-            if (_gamepad.Up)
+            if (_gamepad != null && _gamepad.Up)
             {
                 _lastVertical = 1.0f;
             }
-            else if (_gamepad.Down)
+            else if (_gamepad != null && _gamepad.Down)
             {
                 _lastVertical = -1.0f;
             }

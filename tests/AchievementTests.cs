@@ -54,6 +54,7 @@ public class AchievementTests
         bool shown = false;
         GPGS.ShowAchievements(s => shown = true);
         GPGS.Login();
+        GPGS.LoadGame();
         Assert.False(Reported("ACHIEVEMENT_ID_SCYTHE_KILL"));
         Assert.False(shown);
         Assert.True(GPGS.IsLogined);

@@ -30,6 +30,8 @@ public class BossHealthBarTests
         boss.Damage(boss.MaxHealth, Vector2.zero, false, true);
         Host.Step();
         Assert.Empty(Object.FindObjectsOfType<BossHealthBar>());
+        images[0].transform.parent.GetComponent<BossHealthBar>().Show(Arena.Enemy(EnemyType.Fighter, 5), 1);
+        Assert.Equal(1, images.First(i => i.name == "Health").fillAmount);
     }
 
     [Fact]

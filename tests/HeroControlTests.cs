@@ -38,6 +38,16 @@ public class HeroControlTests
     }
 
     [Fact]
+    public void HeroOutsideTheGameSceneWalksOnKeys()
+    {
+        Setup.Engine();
+        HeroController hero = null;
+        Host.Build(() => hero = Prefabs.Hero());
+        Arena.Hold("Horizontal", 0.5f);
+        Assert.True(hero.transform.position.x > 2);
+    }
+
+    [Fact]
     public void QuickSecondTapForwardGivesTwiceForward()
     {
         HeroController hero = Arena.Quiet();

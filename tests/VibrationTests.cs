@@ -4,17 +4,17 @@ using Xunit;
 public class VibrationTests
 {
     [Fact]
-    public void VibratesTenTimesThePreferenceInMilliseconds()
+    public void VibratesTheRequestedMillisecondsTimesThePreference()
     {
         Setup.Engine();
         PlayerPrefs.SetInt("Vibration", 2);
         App.Vibrate(500);
-        Assert.Equal(20, Vibration.LastMilliseconds);
+        Assert.Equal(1000, Vibration.LastMilliseconds);
         PlayerPrefs.SetInt("Vibration", 1);
         App.Vibrate(500);
-        Assert.Equal(10, Vibration.LastMilliseconds);
+        Assert.Equal(500, Vibration.LastMilliseconds);
         PlayerPrefs.SetInt("Vibration", 0);
         App.Vibrate(500);
-        Assert.Equal(10, Vibration.LastMilliseconds);
+        Assert.Equal(500, Vibration.LastMilliseconds);
     }
 }
