@@ -5,7 +5,7 @@ using UnityEngine;
 
 public class HeroController : BasePersonController
 {
-    private const float СhargeTime = 1.2f;
+    private const float ChargeTime = 1.2f;
 
     public event System.Action<float> EnergyChange;
 
@@ -318,21 +318,21 @@ public class HeroController : BasePersonController
 
         _animator.SetFloat("Attack Time", _attackTime == 0.0f ? 0.0f : Time.realtimeSinceStartup - _attackTime);
 
-        bool scytheChargeReady = false;
+        bool chargeAttackReady = false;
         if (WeaponIndex == 0)
         {
-            scytheChargeReady = _upgrades["Sword Charge Attack"] > 0;
+            chargeAttackReady = _upgrades["Sword Charge Attack"] > 0;
         }
         else if (WeaponIndex == 1)
         {
-            scytheChargeReady = _upgrades["Hammer Charge Attack"] > 0;
+            chargeAttackReady = _upgrades["Hammer Charge Attack"] > 0;
         }
         else if (WeaponIndex == 2)
         {
-            scytheChargeReady = _upgrades["Scythe Charge Attack"] > 0;
+            chargeAttackReady = _upgrades["Scythe Charge Attack"] > 0;
         }
 
-        if (_animator.GetFloat("Attack Time") > СhargeTime && !_energyReadyParticles[WeaponIndex].gameObject.activeSelf && scytheChargeReady)
+        if (_animator.GetFloat("Attack Time") > ChargeTime && !_energyReadyParticles[WeaponIndex].gameObject.activeSelf && chargeAttackReady)
         {
             _energyReadyAudio.Play();
             _energyReadyParticles[WeaponIndex].gameObject.SetActive(true);
@@ -404,7 +404,7 @@ public class HeroController : BasePersonController
 
         _animator.SetFloat("Shoot Time", _shootTime == 0.0f ? 0.0f : Time.realtimeSinceStartup - _shootTime);
 
-        if (_animator.GetFloat("Shoot Time") > СhargeTime && !_shootEnergyReadyParticle.gameObject.activeSelf && _upgrades["Gun Charge"] > 0)
+        if (_animator.GetFloat("Shoot Time") > ChargeTime && !_shootEnergyReadyParticle.gameObject.activeSelf && _upgrades["Gun Charge"] > 0)
         {
             _energyReadyAudio.Play();
             _shootEnergyReadyParticle.gameObject.SetActive(true);
@@ -783,7 +783,7 @@ public class HeroController : BasePersonController
 
         if (weaponIndex == 1)
         {
-            damage *= СhargeTime;
+            damage *= 1.2f;
         }
         else if (weaponIndex == 2)
         {
