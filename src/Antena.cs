@@ -30,9 +30,9 @@ public class Antena : BasePersonController {
     public override DamageResult Damage(float damage, Vector2 push, bool groundBounce, bool isRightAttack, int weaponIndex = -1) {
         float diff = 0.5f;
 
-        if (App.CurrentDifficulty == 1) {
+        if (App.CurrentDifficulty == App.Difficulty.Normal) {
             diff = 1;
-        } else if (App.CurrentDifficulty == 2) {
+        } else if (App.CurrentDifficulty == App.Difficulty.Hard) {
             diff = 2;
         }
 

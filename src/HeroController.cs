@@ -665,11 +665,11 @@ public class HeroController : BasePersonController
         }
 
         float difficultyModifier = 0.5f;
-        if (App.CurrentDifficulty == 1)
+        if (App.CurrentDifficulty == App.Difficulty.Normal)
         {
             difficultyModifier = 1.0f;
         }
-        else if (App.CurrentDifficulty == 2)
+        else if (App.CurrentDifficulty == App.Difficulty.Hard)
         {
             difficultyModifier = 2.0f;
         }
