@@ -298,7 +298,7 @@ public static partial class App
         {
             new MovesList("COMMON", 0, new[]
             {
-                new Move("Life Amount", "Life Amount", MoveState.None, true, new[]
+                new Move("Life Amount", PlayerData.UpgradeLife, MoveState.None, true, new[]
                 {
                     new MoveLevel(250, new MoveButton[0], "5 -> 6 HP"),
                     new MoveLevel(500, new MoveButton[0], "6 -> 7 HP"),
@@ -311,11 +311,11 @@ public static partial class App
                     new MoveLevel(2250, new MoveButton[0], "13 -> 14 HP"),
                     new MoveLevel(2500, new MoveButton[0], "14 -> 15 HP")
                 }),
-                new Move("Quick Stand Up", "Standup", MoveState.Lying, false, new[]
+                new Move("Quick Stand Up", PlayerData.UpgradeStandup, MoveState.Lying, false, new[]
                 {
                     new MoveLevel(500, new[] {MoveButton.Standup}, null)
                 }),
-                new Move("Gun Damage", "Gun Damage", MoveState.None, true, new[]
+                new Move("Gun Damage", PlayerData.UpgradeGunDamage, MoveState.None, true, new[]
                 {
                     new MoveLevel(500, new[] {MoveButton.Shoot}, "100 -> 125%"),
                     new MoveLevel(1000, new[] {MoveButton.Shoot}, "125 -> 150%"),
@@ -324,14 +324,14 @@ public static partial class App
                     new MoveLevel(3000, new[] {MoveButton.Shoot}, "200 -> 225%"),
                     new MoveLevel(4000, new[] {MoveButton.Shoot}, "225 -> 250%")
                 }),
-                new Move("Gun Energy Charge", "Gun Charge", MoveState.None, false, new[]
+                new Move("Gun Energy Charge", PlayerData.UpgradeGunCharge, MoveState.None, false, new[]
                 {
                     new MoveLevel(1000, new[] {MoveButton.HoldShot}, null)
                 })
             }),
             new MovesList("SWORD", 0, new[]
             {
-                new Move("Damage", "Sword Damage", MoveState.None, true, new[]
+                new Move("Damage", PlayerData.UpgradeSwordDamage, MoveState.None, true, new[]
                 {
                     new MoveLevel(500, new MoveButton[0], "100 -> 125%"),
                     new MoveLevel(1000, new MoveButton[0], "125 -> 150%"),
@@ -340,7 +340,7 @@ public static partial class App
                     new MoveLevel(4000, new MoveButton[0], "200 -> 225%"),
                     new MoveLevel(5000, new MoveButton[0], "225 -> 250%")
                 }),
-                new Move("Ground Combo", "Sword Attack", MoveState.None, true, new[]
+                new Move("Ground Combo", PlayerData.UpgradeSwordAttack, MoveState.None, true, new[]
                 {
                     new MoveLevel(250,
                         new[] {MoveButton.Attack, MoveButton.Attack, MoveButton.Attack, MoveButton.Attack}, null),
@@ -350,30 +350,30 @@ public static partial class App
                         MoveButton.Attack
                     }, null)
                 }),
-                new Move("Ground Special", "Sword Special Attack", MoveState.None, true, new[]
+                new Move("Ground Special", PlayerData.UpgradeSwordSpecialAttack, MoveState.None, true, new[]
                 {
                     new MoveLevel(500, new[] {MoveButton.Special, MoveButton.Special}, null)
                 }),
-                new Move("Running", "Sword Run Attack", MoveState.None, false, new[]
+                new Move("Running", PlayerData.UpgradeSwordRunAttack, MoveState.None, false, new[]
                 {
                     new MoveLevel(500, new[] {MoveButton.Forward, MoveButton.Forward, MoveButton.Attack}, null)
                 }),
-                new Move("Air Combo", "Sword Air Attack", MoveState.InAir, true, new[]
+                new Move("Air Combo", PlayerData.UpgradeSwordAirAttack, MoveState.InAir, true, new[]
                 {
                     new MoveLevel(250, new[] {MoveButton.Attack, MoveButton.Attack, MoveButton.Attack}, null)
                 }),
-                new Move("Air Special", "Sword Air Special Attack", MoveState.InAir, false, new[]
+                new Move("Air Special", PlayerData.UpgradeSwordAirSpecialAttack, MoveState.InAir, false, new[]
                 {
                     new MoveLevel(500, new[] {MoveButton.Special}, null)
                 }),
-                new Move("Energy Charge", "Sword Charge Attack", MoveState.None, false, new[]
+                new Move("Energy Charge", PlayerData.UpgradeSwordChargeAttack, MoveState.None, false, new[]
                 {
                     new MoveLevel(1000, new[] {MoveButton.HoldAttack}, null)
                 })
             }),
             new MovesList("HAMMER", 1, new[]
             {
-                new Move("Damage", "Hammer Damage", MoveState.None, true, new[]
+                new Move("Damage", PlayerData.UpgradeHammerDamage, MoveState.None, true, new[]
                 {
                     new MoveLevel(500, new MoveButton[0], "100 -> 125%"),
                     new MoveLevel(1000, new MoveButton[0], "125 -> 150%"),
@@ -382,34 +382,34 @@ public static partial class App
                     new MoveLevel(4000, new MoveButton[0], "200 -> 225%"),
                     new MoveLevel(5000, new MoveButton[0], "225 -> 250%")
                 }),
-                new Move("Ground Combo", "Hammer Attack", MoveState.None, true, new[]
+                new Move("Ground Combo", PlayerData.UpgradeHammerAttack, MoveState.None, true, new[]
                 {
                     new MoveLevel(1000, new[] {MoveButton.Attack, MoveButton.Attack, MoveButton.Attack}, null)
                 }),
-                new Move("Ground Special", "Hammer Special Attack", MoveState.None, true, new[]
+                new Move("Ground Special", PlayerData.UpgradeHammerSpecialAttack, MoveState.None, true, new[]
                 {
                     new MoveLevel(1000, new[] {MoveButton.Special, MoveButton.Special}, null)
                 }),
-                new Move("Running", "Hammer Run Attack", MoveState.None, false, new[]
+                new Move("Running", PlayerData.UpgradeHammerRunAttack, MoveState.None, false, new[]
                 {
                     new MoveLevel(1000, new[] {MoveButton.Forward, MoveButton.Forward, MoveButton.Attack}, null)
                 }),
-                new Move("Air Combo", "Hammer Air Attack", MoveState.InAir, true, new[]
+                new Move("Air Combo", PlayerData.UpgradeHammerAirAttack, MoveState.InAir, true, new[]
                 {
                     new MoveLevel(500, new[] {MoveButton.Attack, MoveButton.Attack}, null)
                 }),
-                new Move("Air Special", "Hammer Air Special Attack", MoveState.InAir, false, new[]
+                new Move("Air Special", PlayerData.UpgradeHammerAirSpecialAttack, MoveState.InAir, false, new[]
                 {
                     new MoveLevel(1000, new[] {MoveButton.Special}, null)
                 }),
-                new Move("Energy Charge", "Hammer Charge Attack", MoveState.None, false, new[]
+                new Move("Energy Charge", PlayerData.UpgradeHammerChargeAttack, MoveState.None, false, new[]
                 {
                     new MoveLevel(1500, new[] {MoveButton.HoldAttack}, null)
                 })
             }),
             new MovesList("SCYTHE", 2, new[]
             {
-                new Move("Damage", "Scythe Damage", MoveState.None, true, new[]
+                new Move("Damage", PlayerData.UpgradeScytheDamage, MoveState.None, true, new[]
                 {
                     new MoveLevel(500, new MoveButton[0], "100 -> 125%"),
                     new MoveLevel(1000, new MoveButton[0], "125 -> 150%"),
@@ -418,7 +418,7 @@ public static partial class App
                     new MoveLevel(4000, new MoveButton[0], "200 -> 225%"),
                     new MoveLevel(5000, new MoveButton[0], "225 -> 250%")
                 }),
-                new Move("Ground Combo", "Scythe Attack", MoveState.None, true, new[]
+                new Move("Ground Combo", PlayerData.UpgradeScytheAttack, MoveState.None, true, new[]
                 {
                     new MoveLevel(500,
                         new[] {MoveButton.Attack, MoveButton.Attack, MoveButton.Attack, MoveButton.Attack}, null),
@@ -428,23 +428,23 @@ public static partial class App
                         MoveButton.Attack
                     }, null)
                 }),
-                new Move("Ground Special", "Scythe Special Attack", MoveState.None, true, new[]
+                new Move("Ground Special", PlayerData.UpgradeScytheSpecialAttack, MoveState.None, true, new[]
                 {
                     new MoveLevel(1500, new[] {MoveButton.Special, MoveButton.Special}, null)
                 }),
-                new Move("Running", "Scythe Run Attack", MoveState.None, false, new[]
+                new Move("Running", PlayerData.UpgradeScytheRunAttack, MoveState.None, false, new[]
                 {
                     new MoveLevel(1500, new[] {MoveButton.Forward, MoveButton.Forward, MoveButton.Attack}, null)
                 }),
-                new Move("Air Combo", "Scythe Air Attack", MoveState.InAir, true, new[]
+                new Move("Air Combo", PlayerData.UpgradeScytheAirAttack, MoveState.InAir, true, new[]
                 {
                     new MoveLevel(750, new[] {MoveButton.Attack, MoveButton.Attack, MoveButton.Attack}, null)
                 }),
-                new Move("Air Special", "Scythe Air Special Attack", MoveState.InAir, false, new[]
+                new Move("Air Special", PlayerData.UpgradeScytheAirSpecialAttack, MoveState.InAir, false, new[]
                 {
                     new MoveLevel(1500, new[] {MoveButton.Special}, null)
                 }),
-                new Move("Energy Charge", "Scythe Charge Attack", MoveState.None, false, new[]
+                new Move("Energy Charge", PlayerData.UpgradeScytheChargeAttack, MoveState.None, false, new[]
                 {
                     new MoveLevel(2000, new[] {MoveButton.HoldAttack}, null)
                 })

@@ -78,16 +78,16 @@ public class EnemyController : BasePersonController
         switch (weaponIndex)
         {
             case -1:
-                damage += (float)App.CachedPlayerData.Upgrades["Gun Damage"] * damage * 0.25f;
+                damage += App.CachedPlayerData.Upgrades[PlayerData.UpgradeGunDamage] * damage * 0.25f;
                 break;
             case 0:
-                damage += (float)App.CachedPlayerData.Upgrades["Sword Damage"] * damage * 0.25f;
+                damage += App.CachedPlayerData.Upgrades[PlayerData.UpgradeSwordDamage] * damage * 0.25f;
                 break;
             case 1:
-                damage += (float)App.CachedPlayerData.Upgrades["Hammer Damage"] * damage * 0.25f;
+                damage += App.CachedPlayerData.Upgrades[PlayerData.UpgradeHammerDamage] * damage * 0.25f;
                 break;
             case 2:
-                damage += (float)App.CachedPlayerData.Upgrades["Scythe Damage"] * damage * 0.25f;
+                damage += App.CachedPlayerData.Upgrades[PlayerData.UpgradeScytheDamage] * damage * 0.25f;
                 break;
         }
         return base.Damage(damage, push, groundBounce, isRightAttack, weaponIndex);

@@ -114,7 +114,7 @@ public class HeroController : BasePersonController
         _currentSkin = _skins[WeaponIndex];
 
         _upgrades = App.LoadPlayerData().Upgrades;
-        Health = 5 + _upgrades["Life Amount"];
+        Health = 5 + _upgrades[PlayerData.UpgradeLife];
 
         _x.gameObject.SetActive(false);
 
@@ -139,26 +139,26 @@ public class HeroController : BasePersonController
             }
         }
 
-        _animator.SetInteger("Upgrade Gun Charge", _upgrades["Gun Charge"]);
-        _animator.SetInteger("Upgrade Standup", _upgrades["Standup"]);
-        _animator.SetInteger("Upgrade Sword Charge", _upgrades["Sword Charge Attack"]);
-        _animator.SetInteger("Upgrade Sword Attack", _upgrades["Sword Attack"]);
-        _animator.SetInteger("Upgrade Sword Run Attack", _upgrades["Sword Run Attack"]);
-        _animator.SetInteger("Upgrade Sword Special Attack", _upgrades["Sword Special Attack"]);
-        _animator.SetInteger("Upgrade Sword Air Attack", _upgrades["Sword Air Attack"]);
-        _animator.SetInteger("Upgrade Sword Air Special Attack", _upgrades["Sword Air Special Attack"]);
-        _animator.SetInteger("Upgrade Hammer Charge", _upgrades["Hammer Charge Attack"]);
-        _animator.SetInteger("Upgrade Hammer Attack", _upgrades["Hammer Attack"]);
-        _animator.SetInteger("Upgrade Hammer Run Attack", _upgrades["Hammer Run Attack"]);
-        _animator.SetInteger("Upgrade Hammer Special Attack", _upgrades["Hammer Special Attack"]);
-        _animator.SetInteger("Upgrade Hammer Air Attack", _upgrades["Hammer Air Attack"]);
-        _animator.SetInteger("Upgrade Hammer Air Special Attack", _upgrades["Hammer Air Special Attack"]);
-        _animator.SetInteger("Upgrade Scythe Charge", _upgrades["Scythe Charge Attack"]);
-        _animator.SetInteger("Upgrade Scythe Attack", _upgrades["Scythe Attack"]);
-        _animator.SetInteger("Upgrade Scythe Run Attack", _upgrades["Scythe Run Attack"]);
-        _animator.SetInteger("Upgrade Scythe Special Attack", _upgrades["Scythe Special Attack"]);
-        _animator.SetInteger("Upgrade Scythe Air Attack", _upgrades["Scythe Air Attack"]);
-        _animator.SetInteger("Upgrade Scythe Air Special Attack", _upgrades["Scythe Air Special Attack"]);
+        _animator.SetInteger("Upgrade Gun Charge", _upgrades[PlayerData.UpgradeGunCharge]);
+        _animator.SetInteger("Upgrade Standup", _upgrades[PlayerData.UpgradeStandup]);
+        _animator.SetInteger("Upgrade Sword Charge", _upgrades[PlayerData.UpgradeSwordChargeAttack]);
+        _animator.SetInteger("Upgrade Sword Attack", _upgrades[PlayerData.UpgradeSwordAttack]);
+        _animator.SetInteger("Upgrade Sword Run Attack", _upgrades[PlayerData.UpgradeSwordRunAttack]);
+        _animator.SetInteger("Upgrade Sword Special Attack", _upgrades[PlayerData.UpgradeSwordSpecialAttack]);
+        _animator.SetInteger("Upgrade Sword Air Attack", _upgrades[PlayerData.UpgradeSwordAirAttack]);
+        _animator.SetInteger("Upgrade Sword Air Special Attack", _upgrades[PlayerData.UpgradeSwordAirSpecialAttack]);
+        _animator.SetInteger("Upgrade Hammer Charge", _upgrades[PlayerData.UpgradeHammerChargeAttack]);
+        _animator.SetInteger("Upgrade Hammer Attack", _upgrades[PlayerData.UpgradeHammerAttack]);
+        _animator.SetInteger("Upgrade Hammer Run Attack", _upgrades[PlayerData.UpgradeHammerRunAttack]);
+        _animator.SetInteger("Upgrade Hammer Special Attack", _upgrades[PlayerData.UpgradeHammerSpecialAttack]);
+        _animator.SetInteger("Upgrade Hammer Air Attack", _upgrades[PlayerData.UpgradeHammerAirAttack]);
+        _animator.SetInteger("Upgrade Hammer Air Special Attack", _upgrades[PlayerData.UpgradeHammerAirSpecialAttack]);
+        _animator.SetInteger("Upgrade Scythe Charge", _upgrades[PlayerData.UpgradeScytheChargeAttack]);
+        _animator.SetInteger("Upgrade Scythe Attack", _upgrades[PlayerData.UpgradeScytheAttack]);
+        _animator.SetInteger("Upgrade Scythe Run Attack", _upgrades[PlayerData.UpgradeScytheRunAttack]);
+        _animator.SetInteger("Upgrade Scythe Special Attack", _upgrades[PlayerData.UpgradeScytheSpecialAttack]);
+        _animator.SetInteger("Upgrade Scythe Air Attack", _upgrades[PlayerData.UpgradeScytheAirAttack]);
+        _animator.SetInteger("Upgrade Scythe Air Special Attack", _upgrades[PlayerData.UpgradeScytheAirSpecialAttack]);
 
         _initPosition = transform.position;
 
@@ -321,15 +321,15 @@ public class HeroController : BasePersonController
         bool chargeAttackReady = false;
         if (WeaponIndex == 0)
         {
-            chargeAttackReady = _upgrades["Sword Charge Attack"] > 0;
+            chargeAttackReady = _upgrades[PlayerData.UpgradeSwordChargeAttack] > 0;
         }
         else if (WeaponIndex == 1)
         {
-            chargeAttackReady = _upgrades["Hammer Charge Attack"] > 0;
+            chargeAttackReady = _upgrades[PlayerData.UpgradeHammerChargeAttack] > 0;
         }
         else if (WeaponIndex == 2)
         {
-            chargeAttackReady = _upgrades["Scythe Charge Attack"] > 0;
+            chargeAttackReady = _upgrades[PlayerData.UpgradeScytheChargeAttack] > 0;
         }
 
         if (_animator.GetFloat("Attack Time") > ChargeTime && !_energyReadyParticles[WeaponIndex].gameObject.activeSelf && chargeAttackReady)
@@ -404,7 +404,7 @@ public class HeroController : BasePersonController
 
         _animator.SetFloat("Shoot Time", _shootTime == 0.0f ? 0.0f : Time.realtimeSinceStartup - _shootTime);
 
-        if (_animator.GetFloat("Shoot Time") > ChargeTime && !_shootEnergyReadyParticle.gameObject.activeSelf && _upgrades["Gun Charge"] > 0)
+        if (_animator.GetFloat("Shoot Time") > ChargeTime && !_shootEnergyReadyParticle.gameObject.activeSelf && _upgrades[PlayerData.UpgradeGunCharge] > 0)
         {
             _energyReadyAudio.Play();
             _shootEnergyReadyParticle.gameObject.SetActive(true);
