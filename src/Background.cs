@@ -85,7 +85,7 @@ public class Background : MonoBehaviour
 
         _game = Game.Instance;
         _waves = waves;
-        _aspectDiff = 1.7777778f / Camera.main.aspect;
+        _aspectDiff = 16f / 9f / Camera.main.aspect;
         _aspectDiff -= (_aspectDiff - 1) * 0.5f;
 
         CreateFloor();

@@ -100,7 +100,7 @@ public class CameraFollow : MonoBehaviour
 
         if (_matchWidth)
         {
-            OrthoSize *= 1.7777778f / _camera.aspect;
+            OrthoSize *= 16f / 9f / _camera.aspect;
             OrthoSize = Mathf.RoundToInt(OrthoSize * 100) / 100f;
         }
 
